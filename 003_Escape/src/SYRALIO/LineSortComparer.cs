@@ -1,0 +1,78 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+
+namespace SYRALIO
+{
+	public class LineSortComparer : IComparer<LineObject>
+	{
+		private bool m_CompareY = true;
+		private bool m_CompareLength = false;
+		private SortOrder m_SortOrder = SortOrder.Ascending;
+
+		public LineSortComparer()
+		{
+		}
+
+		public LineSortComparer(SortOrder sortOrder)
+		{
+			m_SortOrder = sortOrder;
+		}
+
+		public LineSortComparer(bool compareY, SortOrder sortOrder)
+		{
+			m_CompareY = compareY;
+			m_SortOrder = sortOrder;
+		}
+
+		public SortOrder SortOrder
+		{
+			get { return m_SortOrder; }
+			set { m_SortOrder = value; }
+		}
+
+		public bool CompareY
+		{
+			get { return m_CompareY; }
+			set { m_CompareY = value; }
+		}
+
+		public bool CompareLength
+		{
+			get { return m_CompareLength; }
+			set { m_CompareLength = value; }
+		}
+
+		public int Compare(LineObject line1, LineObject line2)
+		{
+			int result = 0;
+
+			if (!m_CompareLength)
+			{
+				if (m_CompareY)
+				{
+					float size = line1.MidPoint.Y - line2.MidPoint.Y;
+					if (size == 0) size = line1.Left.X - line2.Left.X;
+					if (0 < size) result = 1;
+					else if (size < 0) result = -1;
+				}
+				else
+				{
+					float size = line1.MidPoint.X - line2.MidPoint.X;
+					if (size == 0) size = line1.Left.Y - line2.Left.Y;
+					if (0 < size) result = 1;
+					else if (size < 0) result = -1;
+				}
+			}
+			else
+			{
+				if (line1.GetLength() > line2.GetLength()) result = 1;
+				else if (line1.GetLength() < line2.GetLength()) result = -1;
+			}
+
+			if (m_SortOrder == SortOrder.Ascending)	// 昇順
+				return result;
+			else									// 降順
+				return -result;
+		}
+	}
+}
