@@ -48,12 +48,10 @@ namespace Tests
 
             string target = Path.Combine(TestEnvironment.Home, "setup-target");
             Directory.CreateDirectory(target);
-            LicenseKey.Write("DRPSTD", "IsInvalid", "false");
-
-            string emptyKeyError = null, invalidKeyError = null, expiry = null;
+            string emptyKeyError = null, invalidKeyError = null, expiry = null, flag = null;
             try
             {
-                TestEnvironment.RunUi(() =>
+                TestEnvironment.WithoutRegistryTrace(() => TestEnvironment.RunUi(() =>
                 {
                     using (var f = new frmMain())
                     {
@@ -70,19 +68,21 @@ namespace Tests
                         expiry = Find(f, "txtExpirationDate").Text;
                         ((Button)Find(f, "btnSetup")).PerformClick();
                         invalidKeyError = err.GetError(paste);
+                        flag = LicenseKey.Read("DRPSTD", "IsInvalid");
                         f.Dispose();
                     }
-                });
+                }));
             }
             finally
             {
                 Directory.Delete(products, true);
+                new LicenseKey { ProductsCode = "DRPSTD" }.Delete();
             }
 
             Assert.Equal("ﾗｲｾﾝｽｷｰを入力して下さい。", emptyKeyError);
             Assert.Equal("ﾗｲｾﾝｽｷｰが無効です。", invalidKeyError);
             Assert.Equal(string.Empty, expiry);
-            Assert.Equal("true", LicenseKey.Read("DRPSTD", "IsInvalid"));
+            Assert.Equal("true", flag);
             Assert.Empty(Directory.GetFiles(target));
         }
     }

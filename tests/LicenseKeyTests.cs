@@ -53,8 +53,12 @@ namespace Tests
             Assert.Equal("/tmp/setup", back.SetupPath);
             Assert.Equal("KEY", back.Key);
 
-            LicenseKey.Write("DRPSTD", "IsInvalid", "true");
-            Assert.Equal("true", LicenseKey.Read("DRPSTD", "IsInvalid"));
+            TestEnvironment.WithoutRegistryTrace(() =>
+            {
+                LicenseKey.Write("DRPSTD", "IsInvalid", "true");
+                Assert.Equal("true", LicenseKey.Read("DRPSTD", "IsInvalid"));
+            });
+            Assert.Equal(string.Empty, LicenseKey.Read("DRPSTD", "IsInvalid"));
 
             back.Delete();
             Assert.False(NewKey().Read());

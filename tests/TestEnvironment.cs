@@ -4,13 +4,14 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
+using Microsoft.Win32;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 namespace Tests
 {
-    // テスト用の環境: 利用者の設定 (HOME, AppData, レジストリ) を一時フォルダへ向け、
+    // テスト用の環境: 利用者の設定 (HOME, AppData, レジストリ) は一時フォルダ (test.runsettings)、
     // フォームは専用の STA スレッドで動かし、モーダルなメッセージボックスは既定のボタンで閉じる
     static class TestEnvironment
     {
@@ -18,10 +19,10 @@ namespace Tests
 
         static TestEnvironment()
         {
-            Home = Path.Combine(Path.GetTempPath(), "escape-tests-" + Guid.NewGuid().ToString("N"));
+            // HOME と XDG_CONFIG_HOME は test.runsettings が一時フォルダへ向ける
+            Home = Environment.GetEnvironmentVariable("HOME");
+            if (!Home.StartsWith(Path.GetTempPath().TrimEnd('/'))) throw new InvalidOperationException("HOME is not the test folder: run through test.runsettings");
             Directory.CreateDirectory(Home);
-            Environment.SetEnvironmentVariable("HOME", Home);
-            Environment.SetEnvironmentVariable("XDG_CONFIG_HOME", Path.Combine(Home, ".config"));
             Encoding.RegisterProvider(CodePagesEncodingProvider.Instance);
         }
 
@@ -58,6 +59,24 @@ namespace Tests
             if (!t.Join(TimeSpan.FromSeconds(60))) throw new TimeoutException("UI thread did not finish");
             if (error != null) throw new Exception("UI action failed", error);
             return dialogs;
+        }
+
+        // 処理の間に HKCU\Software (と Software\Classes) に作られたキーを後で消す (ライセンス状態を残さない)
+        public static void WithoutRegistryTrace(Action action)
+        {
+            string[] software = SubKeys(@"Software"), classes = SubKeys(@"Software\Classes");
+            try { action(); }
+            finally
+            {
+                foreach (var k in SubKeys(@"Software")) if (Array.IndexOf(software, k) < 0) Registry.CurrentUser.DeleteSubKeyTree(@"Software\" + k);
+                foreach (var k in SubKeys(@"Software\Classes")) if (Array.IndexOf(classes, k) < 0) Registry.CurrentUser.DeleteSubKeyTree(@"Software\Classes\" + k);
+            }
+        }
+
+        private static string[] SubKeys(string path)
+        {
+            using (var key = Registry.CurrentUser.OpenSubKey(path))
+                return key == null ? new string[0] : key.GetSubKeyNames();
         }
 
         public static T Field<T>(object o, string name)

@@ -26,7 +26,8 @@ namespace SYRALIO
           /// </summary>
           /// <param name="fileName">ファイルのフルパス</param>
           /// <param name="isApend">追加モード Trueの場合はクリアしないで図形を追加</param>
-          public void Load(string fileName, bool isApend = false)
+          /// <param name="clearStack">Trueの場合は元に戻す・やり直しの履歴を消して変更なしにする</param>
+          public void Load(string fileName, bool isApend, bool clearStack)
           {
                DataSet ds = new DataSet(m_ClassName);
                FileStream fs = null;
@@ -1427,11 +1428,14 @@ namespace SYRALIO
 
                     m_IgnoreChangeEvent = false;
 
-                    // 元に戻すデータの破棄
-                    m_UndoStack.Clear();
-                    m_RedoStack.Clear();
+                    // 元に戻すデータの破棄（履歴を残して読み直すときは変更ありのまま）
+                    if (clearStack)
+                    {
+                         m_UndoStack.Clear();
+                         m_RedoStack.Clear();
 
-                    m_Changed = false;
+                         m_Changed = false;
+                    }
 
                     // The panel is repainted once after everything is read, not after each object.
                     this.Invalidate();

@@ -4,11 +4,9 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
-using LicenseKey;
 
 
 namespace SYRALIO {
-    [ToolboxItem(true)]
     public partial class DrawingPanel : System.Windows.Forms.PictureBox {
 
         #region Method
@@ -680,7 +678,7 @@ namespace SYRALIO {
             base.OnPaint(e);
             // The ratio is updated before any shape is drawn, so all shapes in this pass use the
             // current scale.
-            if (m_IsMoving || m_IsResizing) return;
+            if (m_IsMoving || m_IsResizing || !m_Redraw) return;
 
             UpdateRatio();
 

@@ -115,6 +115,10 @@ namespace SYRALIO
 				case ModeEnum.MoveEntities:
 				case ModeEnum.CopyEntities:
 				case ModeEnum.RemoveEntities:
+				case ModeEnum.Select:
+				case ModeEnum.Move:
+				case ModeEnum.Copy:
+				case ModeEnum.Remove:
 				case ModeEnum.Stretch:
 					if (m_PointBuffer.Count > 0)
 					{

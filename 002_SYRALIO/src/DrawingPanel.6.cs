@@ -124,6 +124,18 @@ namespace SYRALIO {
 						this.Cursor=Cursors.Default;
 					}
 					switch (m_Mode){
+						// The general modes pick the clicked object and raise its own selected
+						// event in single select mode. Area and multi selection work as in the
+						// entity modes below and end in OnObjectSelected.
+						case ModeEnum.Select:
+						case ModeEnum.Move:
+						case ModeEnum.Copy:
+						case ModeEnum.Remove:
+							if (m_SelectMode==SelectModeEnum.Single){
+								SelectObjectByClick(ConvertToWcs(pt));
+								break;
+							}
+							goto case ModeEnum.SelectEntities;
 						case ModeEnum.SelectEntities:
 						case ModeEnum.MoveEntities:
 						case ModeEnum.CopyEntities:
@@ -655,8 +667,9 @@ namespace SYRALIO {
 									m_SelectedGridLines.Remove(i);
 								}
 								this.Invalidate();
-								// The per-line event fires only in single select mode.
-								if (m_SelectMode==SelectModeEnum.Single) OnGridLineSelected(index);
+								// The per-line event fires unless multi selection collects the
+								// lines; area selection applies to the window modes only.
+								if (m_SelectMode!=SelectModeEnum.Multi) OnGridLineSelected(index);
 							}
 							break;
 						case ModeEnum.AssignBaseLine:
@@ -720,7 +733,7 @@ namespace SYRALIO {
 									m_SelectedBaseLines.Remove(i);
 								}
 								this.Invalidate();
-								if (m_SelectMode==SelectModeEnum.Single) OnBaseLineSelected(index);
+								if (m_SelectMode!=SelectModeEnum.Multi) OnBaseLineSelected(index);
 							}
 							break;
 						case ModeEnum.DrawPoint:
@@ -944,7 +957,7 @@ namespace SYRALIO {
 									m_SelectedPoints.Remove(i);
 								}
 								this.Invalidate();
-								if (m_SelectMode==SelectModeEnum.Single) OnPointSelected(index);
+								if (m_SelectMode!=SelectModeEnum.Multi) OnPointSelected(index);
 							}
 							break;
 						case ModeEnum.MirrorMovePoint:
@@ -1053,7 +1066,7 @@ namespace SYRALIO {
 										m_SelectedDimensions.Remove(i);
 									}
 									this.Invalidate();
-									if (m_SelectMode==SelectModeEnum.Single) OnDimensionSelected(index);
+									if (m_SelectMode!=SelectModeEnum.Multi) OnDimensionSelected(index);
 								}
 							}
 							break;
@@ -1163,7 +1176,7 @@ namespace SYRALIO {
 										m_SelectedLines.Remove(i);
 									}
 									this.Invalidate();
-									if (m_SelectMode==SelectModeEnum.Single) OnLineSelected(index);
+									if (m_SelectMode!=SelectModeEnum.Multi) OnLineSelected(index);
 								}
 							}
 							break;
@@ -1600,7 +1613,7 @@ namespace SYRALIO {
 							if (objLine!=null){
 								m_SelectedLines.Add(objLine);
 								this.Invalidate();
-								if (m_SelectMode==SelectModeEnum.Single) OnObjectSelected(objLine);
+								if (m_SelectMode!=SelectModeEnum.Multi) OnObjectSelected(objLine);
 							}
 							break;
 						//一般就不會作動
@@ -1626,6 +1639,10 @@ namespace SYRALIO {
 							case ModeEnum.MoveEntities:
 							case ModeEnum.CopyEntities:
 							case ModeEnum.RemoveEntities:
+							case ModeEnum.Select:
+							case ModeEnum.Move:
+							case ModeEnum.Copy:
+							case ModeEnum.Remove:
 								if (m_SelectMode==SelectModeEnum.Multi){
 									// In multi select, a right click confirms the selection. It
 									// fires OnObjectSelected only when something of any type is

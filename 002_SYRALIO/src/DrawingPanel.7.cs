@@ -126,9 +126,9 @@ namespace SYRALIO
                 Point dimEnd = new Point(ConvertToUcs(dimLength), ConvertToUcs(dimLineOffset + extLineLength));
                 Point extStart = new Point(0, ConvertToUcs(dimLineOffset));
                 Point extEnd = new Point(ConvertToUcs(dimLength), ConvertToUcs(dimLineOffset));
-                // Top and Left layouts mirror every point to negative y, putting the dimension on
+                // Above and Left layouts mirror every point to negative y, putting the dimension on
                 // the other side of the measured line.
-                if (layout == DimLayoutEnum.Top || layout == DimLayoutEnum.Left)
+                if (layout == DimLayoutEnum.Above || layout == DimLayoutEnum.Left)
                 {
                     dimStart = new Point(0, -ConvertToUcs(dimLineOffset + extLineLength));
                     dimEnd = new Point(ConvertToUcs(dimLength), -ConvertToUcs(dimLineOffset + extLineLength));
@@ -149,6 +149,10 @@ namespace SYRALIO
                 else if (textLocation == DimTextLocationEnum.Right) textLocationInDrawingSystem = new Point(dimStart.X + 2, textLocationInDrawing.Y - size.Height);
                 else if (textLocation == DimTextLocationEnum.BelowLeft) textLocationInDrawingSystem = new Point(dimStart.X - size.Width, textLocationInDrawing.Y + size.Height / 5);
                 else if (textLocation == DimTextLocationEnum.BelowRight) textLocationInDrawingSystem = new Point(dimEnd.X + 2, textLocationInDrawing.Y + size.Height / 5);
+                // Middle_Center centres the text on the dimension line; InOutside keeps it centred
+                // when it fits between the ends and puts it past the end otherwise.
+                else if (textLocation == DimTextLocationEnum.Middle_Center) textLocationInDrawingSystem = new Point(textLocationInDrawing.X - size.Width / 2, textLocationInDrawing.Y - size.Height / 2);
+                else if (textLocation == DimTextLocationEnum.InOutside && size.Width > Math.Abs(dimEnd.X)) textLocationInDrawingSystem = new Point(dimEnd.X + 2, textLocationInDrawing.Y - size.Height);
 
                 g.DrawLine(pen, dimStart, dimEnd);
                 g.DrawLine(pen, dimStart, extStart);

@@ -14,7 +14,10 @@ namespace SYRALIO
     public enum DrawingModeEnum
     {
         Default,				// 標準の描画法
-        HighQuality				// 高精度な描画法
+        HighQuality,			// 高精度な描画法
+        Normal = Default,		// 標準の描画法（Default と同じ）
+        Viewing = HighQuality,	// 表示専用の描画（高精度な描画法と同じ）
+        Dim = HighQuality		// 寸法図の描画（高精度な描画法と同じ）
     }
     // 描画モード
     public enum ModeEnum
@@ -127,6 +130,65 @@ namespace SYRALIO
         MeasuringAngle,		// 線と線の角度
         MeasuringArea,		// 囲まれた領域の面積
         MeasuringSlope,		// 勾配
+        //---------------------
+        // 汎用の選択モード：SelectMode が Single なら指示した図形の選択イベント、
+        // Area/AreaTouch なら2点で囲んだ範囲、Multi なら1つずつ指示して右クリックで
+        // ObjectSelected イベントを発生させる
+        Select,				// オブジェクトを選択
+        Move,				// 選択したオブジェクトを移動
+        Copy,				// 選択したオブジェクトを複写
+        Remove,				// 選択したオブジェクトを削除
+        //---------------------
+        // 同じ処理の別名
+        None = Neutral,						// 何もせず待機中
+        Normal = Neutral,					// 何もせず待機中
+        Drawing = Neutral,					// 作図待機中
+        DrawingOnly = Neutral,				// 表示のみ
+        Redraw = Neutral,					// 再描画のみ
+        Scroll = Neutral,					// 表示のみ（スクロール）
+        Objects = SelectEntities,			// オブジェクトを指定して選択
+        Delete = Remove,					// 選択したオブジェクトを削除
+        ParallelLine = DrawLine,			// 壁線を描く
+        Rectangle = DrawRectangle,			// 矩形を描く
+        Polygon = DrawPolygon,				// 多角形を描く
+        Text = SelectBaseLine,				// 基準線の名称を編集
+        DrawLineWithDistance = SelectBaseLine,	// 基準線の名称を編集
+        Erase = RemoveBaseLine,				// 基準線を削除
+        DeleteBaseLine = RemoveBaseLine,	// 基準線を削除
+        LineProperty = SelectLine,			// 線分の属性を編集
+        EditParallelLine = SelectLine,		// 壁線の属性を編集
+        EditLine = SelectLine,				// 線分を編集
+        LineEraser = RemoveLine,			// 線分を削除
+        DeleteWall = RemoveLine,			// 壁線を削除
+        MoveParallelLine = PMoveLine,		// 壁線を位置を指定して移動
+        CopyWall = PCopyLine,				// 壁線を位置を指定して複写
+        CopyColumn = CopyPoint,				// 柱を複写
+        DeleteColumn = RemovePoint,			// 柱を削除
+        PolygonProperty = SelectPolygon,	// 多角形の属性を編集
+        EditPolygon = SelectPolygon,		// 多角形を編集
+        EditRectangle = SelectPolygon,		// 矩形を編集（描いた矩形は多角形として保持される）
+        Modify = SelectPolygon,				// 多角形を編集
+        PolygonEraser = RemovePolygon,		// 多角形を削除
+        DeleteOutline = RemovePolygon,		// 外周線を削除
+        StringProperty = SelectString,		// 文字列の属性を編集
+        EditString = SelectString,			// 文字列を編集
+        StringEraser = RemoveString,		// 文字列を削除
+        DeleteText = RemoveString,			// 文字列を削除
+        Cut = MoveString,					// 文字列を切り取って移動
+        MoveEach = MoveString,				// 文字列を1つずつ移動
+        MultiSelect1 = MoveString,			// 文字列を指示して移動
+        Duplicate = CopyString,				// 文字列を複写
+        CopyText = CopyString,				// 文字列を複写
+        MultiSelect2 = CopyString,			// 文字列を指示して複写
+        MoveByDrag = DMovePolygon,			// 多角形をドラッグして移動
+        CopyByDrag = DCopyPolygon,			// 多角形をドラッグして複写
+        Between2Points = MeasuringPtoP,		// 点と点の距離
+        DistanceFromPtoP = MeasuringPtoP,	// 点と点の距離
+        Between2Lines = MeasuringLtoL,		// 線と線の距離
+        DistanceFromLtoL = MeasuringLtoL,	// 線と線の距離
+        AngleBetween2Lines = MeasuringAngle,	// 線と線の角度
+        Angle = MeasuringAngle,				// 線と線の角度
+        Area = MeasuringArea,				// 囲まれた領域の面積
     }
     // 選択の種類
     public enum SelectModeEnum
@@ -135,6 +197,11 @@ namespace SYRALIO
         Multi,				// 複数選択も可能
         Area,				// エリア選択
         AreaTouch,			// エリアタッチも含まれる
+        Normal = Single,		// 単一選択
+        Zero = Single,		// 範囲を持たない単一選択
+        MultiSelect = Multi,	// 1つずつ指示して複数選択
+        Rectangle = Area,		// 2点で囲んだエリア選択
+        LargeArea = AreaTouch,	// エリアタッチも含めたエリア選択
     }
     // 構成要素の種類
     public enum ObjectCollectionEnum
@@ -210,7 +277,9 @@ namespace SYRALIO
         AngleLeftTop, // Ｌ形鋼左上
         AngleRightTop,// Ｌ形鋼右上
         Phi,            // 丸鋼記号
-        None           // 無印
+        None,          // 無印
+        Cross,         // 十字線
+        Rectangle = Square, // 四角
     }
     // 寸法線の配置
     public enum DimLayoutEnum
@@ -219,6 +288,11 @@ namespace SYRALIO
         Below,        // 下
         Left,         // 左
         Right,        // 右
+        Horizontal,   // 水平（測る線に沿って下側）
+        Vertical,     // 垂直（測る線に沿って下側）
+        UD,           // 上下方向（測る線に沿って下側）
+        LR,           // 左右方向（測る線に沿って下側）
+        Top = Above,  // 上
     }
     // 寸法線文字列の水平垂直位置
     public enum DimTextLocationEnum
@@ -229,6 +303,9 @@ namespace SYRALIO
         Right,   // 右
         BelowLeft,   // 左下
         BelowRight,  // 右下
+        Middle_Center,  // 寸法線の中央
+        InOutside,      // 寸法線の内側、入らない場合は外側
+        UpperCenter = Above, // 上
     }
     // 線の分割位置の種類
     public enum PointLocationEnum
@@ -281,7 +358,21 @@ namespace SYRALIO
         IntRightBottom,// 内側右下（多角形の内側）
         OnLine,   // 線上
         NotOnLine,   // 線上以外
-        Default       // 特に指定しない
+        Default,      // 特に指定しない
+        LeftTop,      // 左辺側の領域の上半分
+        LeftBottom,   // 左辺側の領域の下半分
+        RightTop,     // 右辺側の領域の上半分
+        RightBottom,  // 右辺側の領域の下半分
+        TopLeft,      // 上辺側の領域の左半分
+        TopRight,     // 上辺側の領域の右半分
+        BottomLeft,   // 下辺側の領域の左半分
+        BottomRight,  // 下辺側の領域の右半分
+        Top = TopSide,       // 上辺
+        Bottom = BottomSide, // 下辺
+        Left = LeftSide,     // 左辺
+        Right = RightSide,   // 右辺
+        Other = NotOnLine,   // どの辺にも重ならない
+        Undefined = Default, // 未定
     }
     // 角の位置の種類
     public enum CornerPositionEnum
@@ -315,7 +406,12 @@ namespace SYRALIO
         Default, // デフォルト（自動設定）
         div2,    // 2つに分割した場合
         div3,    // 3つに分割した場合
-        div4     // 4つに分割した場合
+        div4,    // 4つに分割した場合
+        None,    // スナップしない
+        On = Default,          // スナップする（自動設定）
+        GridOrPoint = Default, // グリッドか点にスナップする（自動設定）
+        Permanent = Default,   // 常にスナップする（自動設定）
+        OFF = None,            // スナップしない
     }
     #endregion
 

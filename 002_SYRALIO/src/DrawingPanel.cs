@@ -230,7 +230,7 @@ namespace SYRALIO
 
 		#region [Event]
 
-		public delegate void ObjectDrawnEventHandler(object sender, DrawObjectEventArgs e);
+		public delegate void ObjectDrawnEventHandler(object sender, ObjectDrawnEventArgs e);
 		public event ObjectDrawnEventHandler BaseLineDrawn;
 		public event ObjectDrawnEventHandler PointDrawn;
 		public event ObjectDrawnEventHandler LineDrawn;
@@ -243,7 +243,7 @@ namespace SYRALIO
 		public event ObjectDrawnEventHandler DimensionDrawn;
 		public event ObjectDrawnEventHandler TableDrawn;
 
-		public delegate void ObjectBeforeAddEventHandler(object sender, ObjectBeforeAddEventArgs e);
+		public delegate void ObjectBeforeAddEventHandler(object sender, EventArgs e);
 		public event ObjectBeforeAddEventHandler BaseLinesBeforeAdd;
 		public event ObjectBeforeAddEventHandler PointsBeforeAdd;
 		public event ObjectBeforeAddEventHandler LinesBeforeAdd;
@@ -287,7 +287,7 @@ namespace SYRALIO
 		public event ObjectSelectedEventHandler DimensionSelected;
 		public event ObjectSelectedEventHandler TableSelected;
 
-		public delegate void ZoomedEventHandler(object sender, ZoomedEventArgs e);
+		public delegate void ZoomedEventHandler(object sender, EventArgs e);
 		public event ZoomedEventHandler Zoomed;
 
 		public delegate void FinishTrimmingEventHandler(object sender, FinishTrimmingEventArgs e);
