@@ -132,7 +132,7 @@ namespace SYRALIO
                     dt.Rows.Add(e.Index, c, t.ColWidth[c],
                         ItemOf(t.HeaderTextAlign, c, ContentAlignment.MiddleCenter).ToString(),
                         ItemOf(t.TextAlign, c, ContentAlignment.MiddleLeft).ToString(),
-                        ItemOf(t.ColFormat, c, string.Empty));
+                        ItemOf(t.ColFormat, c, null) ?? string.Empty);
                 }
             }
             return dt;
