@@ -71,7 +71,7 @@ namespace Escape
         private string m_Construction = "木造軸組工法";
         private string m_Region = "6";
         private string m_Grade = "4";
-        private string m_ExcelSheet = "mokuzou_kodate_ver2.5_20250401.xlsx＋buiuchi_ver2.2_20240318.xlsx";
+        private string m_ExcelSheet = "buiuchi_ver2.2_20240318.xlsx＋mokuzou_kodate_ver2.5_20250401.xlsx";
         private OrganizationEnum m_Organization = OrganizationEnum.hyoukakyoukai;
 
         // Building sketch
@@ -7160,7 +7160,8 @@ namespace Escape
         /// <param name="ctl"></param>
         public static void ClearErrIcon(ErrorProvider err, Control ctl)
         {
-            foreach (Control c in ctl.Controls)
+            // SetError がｱｲｺﾝを子ｺﾝﾄﾛｰﾙとして加える実装 (Mono) もあるので、写しを回す
+            foreach (Control c in ctl.Controls.Cast<Control>().ToArray())
             {
                 err.SetError(c, "");
                 ClearErrIcon(err, c);

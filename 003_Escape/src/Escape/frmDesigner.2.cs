@@ -1,5 +1,4 @@
 using SYRALIO;
-using ESC;
 using System;
 using System.Drawing;
 using System.Drawing.Imaging;

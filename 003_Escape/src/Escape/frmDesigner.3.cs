@@ -1,4 +1,7 @@
-using C1.Win.C1FlexGrid;
+using System;
+using System.Windows.Forms;
+using System.Drawing;
+using System.IO;
 using SYRALIO;
 using System.Data;
 
@@ -558,7 +561,7 @@ namespace Escape
 					case LayerEnum.AngleSubLine2:
 					case LayerEnum.AngleSubLine3:
 					case LayerEnum.AngleSubLine4:
-						dp.Mode = ModeEnum.DrawLine;
+						dp.Mode = ModeEnum.DrawPoint;
 						if (index == 1)
 						{
 							MessageBox.Show("屋根補助線は1階に配置できません。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
@@ -576,7 +579,7 @@ namespace Escape
 							return;
 						}
 						MessageBox.Show("妻側軒線を指示して下さい。", Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Information);
-						dp.Mode = ModeEnum.DrawLine;
+						dp.Mode = ModeEnum.DrawPoint;
 						break;
 
 					case LayerEnum.Roof2:
@@ -605,7 +608,7 @@ namespace Escape
 					case LayerEnum.Column1:
 					case LayerEnum.Column2:
 					case LayerEnum.Column3:
-						dp.Mode = ModeEnum.DrawLine;
+						dp.Mode = ModeEnum.DrawPoint;
 						break;
 
 					case LayerEnum.Text1:
@@ -652,6 +655,7 @@ namespace Escape
 				btnEdit.ForeColor = Color.Red;
 				SetLayer();
 				CloseForms(null);
+				dp.SelectMode = SelectModeEnum.Normal;
 				// Layers without a case, such as the roof helper lines, leave dp.Mode unchanged.
 				switch (m_Layer)
 				{
@@ -715,12 +719,13 @@ namespace Escape
 				btnMove.ForeColor = Color.Red;
 				SetLayer();
 				CloseForms(null);
+				dp.SelectMode = SelectModeEnum.Normal;
 				// Outline layers and layers without a case keep whatever mode was active before.
 				switch (m_Layer)
 				{
 					case LayerEnum.BaseLine:
 					case LayerEnum.SubLine:
-						dp.Mode = ModeEnum.MoveLine;
+						dp.Mode = ModeEnum.Move;
 						break;
 
 					case LayerEnum.Wall1:

@@ -24,13 +24,14 @@ namespace Escape
 				SetLayer();
 
 				CloseForms(null);
+				dp.SelectMode=SYRALIO.SelectModeEnum.Normal;
 				// Each layer group maps to its own copy mode; outline layers leave dp.Mode
 				// unchanged, so the previous mode stays in force.
 				switch(m_Layer)
 				{
 					case LayerEnum.BaseLine:
 					case LayerEnum.SubLine:
-						dp.Mode=SYRALIO.ModeEnum.CopyBaseLine;break; //通り芯
+						dp.Mode=SYRALIO.ModeEnum.Copy;break; //通り芯
 					case LayerEnum.Wall1:
 					case LayerEnum.Wall2:
 					case LayerEnum.Wall3:
@@ -73,6 +74,7 @@ namespace Escape
 				SetLayer();
 
 				CloseForms(null);
+				dp.SelectMode=SYRALIO.SelectModeEnum.Normal;
 				// Delete covers more layers than Copy; roof, ceiling, floor, eave and earth layers
 				// all use outline deletion.
 				switch(m_Layer)

@@ -62,9 +62,7 @@ namespace Escape
                     // Undo情報を記録する
                     dp.JobInfo.Set("PlanImageFile", Esc.ArrayToString(m_Esc.PlanImageFile));
                     dp.JobInfo.Set("PlanImageOrigin", Esc.ArrayToString(m_Esc.PlanImageOrigin));
-                    // The key has a trailing space, so anything that reads it back must use
-                    // exactly this string.
-                    dp.JobInfo.Set("PlanImageSize ", Esc.ArrayToString(m_Esc.PlanImageSize));
+                    dp.JobInfo.Set("PlanImageSize", Esc.ArrayToString(m_Esc.PlanImageSize));
                     dp.JobInfo.Set("PlanImageDensity", Esc.ArrayToString(m_Esc.PlanImageDensity));
 
                     UndoRedo urd = new UndoRedo(dp.Name, "FileName");

@@ -4,7 +4,6 @@ using System.Drawing;
 using System.Drawing.Drawing2D;
 using System.Windows.Forms;
 using SYRALIO;
-using FlexGridExCore;
 using C1.Win.FlexGrid;
 using ClosedXML.Excel;
 
@@ -58,7 +57,7 @@ namespace Escape
                             // oriented.
                             if (eavePolygon.MaxSize.Height > viewWidth) viewWidth = eavePolygon.MaxSize.Height;
 
-                            if (location == PolygonLocationEnum.LeftTop || location == PolygonLocationEnum.LeftBottom)
+                            if (location == PolygonLocationEnum.LeftBottom || location == PolygonLocationEnum.BottomLeft)
                             {
                                 PointF sp1 = po.Point;
                                 // Each quadrant gets a 45-degree line of length viewWidth/2 on
@@ -68,19 +67,19 @@ namespace Escape
                                 lo = new LineObject(sp1, ep1);
 
                             }
-                            else if (location == PolygonLocationEnum.RightTop || location == PolygonLocationEnum.RightBottom)
+                            else if (location == PolygonLocationEnum.LeftTop || location == PolygonLocationEnum.TopLeft)
                             {
                                 PointF sp1 = po.Point;
                                 PointF ep1 = new PointF(po.X + viewWidth / 2, po.Y - viewWidth / 2);
                                 lo = new LineObject(sp1, ep1);
                             }
-                            else if (location == PolygonLocationEnum.TopRight || location == PolygonLocationEnum.TopLeft)
+                            else if (location == PolygonLocationEnum.RightBottom || location == PolygonLocationEnum.BottomRight)
                             {
                                 PointF sp1 = po.Point;
                                 PointF ep1 = new PointF(po.X - viewWidth / 2, po.Y + viewWidth / 2);
                                 lo = new LineObject(sp1, ep1);
                             }
-                            else if (location == PolygonLocationEnum.BottomLeft || location == PolygonLocationEnum.BottomRight)
+                            else if (location == PolygonLocationEnum.RightTop || location == PolygonLocationEnum.TopRight)
                             {
                                 PointF sp1 = po.Point;
                                 PointF ep1 = new PointF(po.X - viewWidth / 2, po.Y - viewWidth / 2);
@@ -92,7 +91,7 @@ namespace Escape
                                 // The snapshot of BaseLines must be taken before the new line is
                                 // added, so undo restores the state without it.
                                 UndoRedo info = new UndoRedo(dp.Name, dp.BaseLines.Clone());
-                                m_Urm.PushUndo(info, null);
+                                m_Urm.PushUndo(info);
 
                                 //線の属するレイヤー名を設定する
                                 lo.Layer = "AngleSubLine" + userfloor.ToString();
@@ -160,12 +159,12 @@ namespace Escape
                             PolygonLocationEnum my = top.GetLocation(nearLine);
                             // GetLocation reports which side of the eave polygon the picked side
                             // lies on; the ridge line runs from that side's midpoint across to the
-                            // opposite bounding edge (RightSide to Top, LeftSide to Bottom,
-                            // TopSide to Right, BottomSide to Left).
-                            if (my == PolygonLocationEnum.RightSide) ep = new PointF(sp.X, top.Top);
-                            if (my == PolygonLocationEnum.LeftSide) ep = new PointF(sp.X, top.Bottom);
-                            if (my == PolygonLocationEnum.TopSide) ep = new PointF(top.Right, sp.Y);
-                            if (my == PolygonLocationEnum.BottomSide) ep = new PointF(top.Left, sp.Y);
+                            // opposite bounding edge (RightSide to Left, LeftSide to Right,
+                            // TopSide to Bottom, BottomSide to Top).
+                            if (my == PolygonLocationEnum.RightSide) ep = new PointF(top.Left, sp.Y);
+                            if (my == PolygonLocationEnum.LeftSide) ep = new PointF(top.Right, sp.Y);
+                            if (my == PolygonLocationEnum.TopSide) ep = new PointF(sp.X, top.Bottom);
+                            if (my == PolygonLocationEnum.BottomSide) ep = new PointF(sp.X, top.Top);
 
                             // If no side matched, ep still equals sp and no zero-length line is
                             // added, so nothing is pushed to the undo stack either.
@@ -173,7 +172,7 @@ namespace Escape
                             {
 
                                 UndoRedo info = new UndoRedo(dp.Name, dp.BaseLines.Clone());
-                                m_Urm.PushUndo(info, null);
+                                m_Urm.PushUndo(info);
 
                                 LineObject lo = new LineObject(sp, ep);
 
@@ -351,7 +350,7 @@ namespace Escape
 
                         //現在の状態を保存する
                         UndoRedo info = new UndoRedo(dp.Name, dp.Lines.Clone());
-                        m_Urm.PushUndo(info, null);
+                        m_Urm.PushUndo(info);
 
                         dp.Lines.Remove(lo);
                         dp.ClearSelectedObject();
@@ -425,9 +424,8 @@ namespace Escape
                     }
                     else
                     {
-                        // Unlike the other cancel paths here, the ceiling cancel removes the
-                        // polygon without popping an undo entry.
                         dp.Polygons.Remove(po);
+                        m_Urm.PopUndo();
                     }
                     if (m_FormCeiling != null) m_FormCeiling.Dispose();
                 }
@@ -517,7 +515,7 @@ namespace Escape
 
                         //現在の状態を保存する
                         UndoRedo info = new UndoRedo(dp.Name, dp.Polygons.Clone());
-                        m_Urm.PushUndo(info, null);
+                        m_Urm.PushUndo(info);
 
                         //入力した長さだけ外側に広げた多角形を描く
                         float offsetX = f.X;
@@ -773,7 +771,7 @@ namespace Escape
                             // The Strings snapshot precedes the edits so undo restores the old
                             // text, font and angle together.
                             info = new UndoRedo(dp.Name, dp.Strings.Clone());
-                            m_Urm.PushUndo(info, null);
+                            m_Urm.PushUndo(info);
 
                             dp.Strings[e.Index].Text = f.DrawingText;
                             dp.Strings[e.Index].Font = f.DrawingFont;
@@ -803,7 +801,7 @@ namespace Escape
                     case ModeEnum.StringEraser:
 
                         info = new UndoRedo(dp.Name, dp.Strings.Clone());
-                        m_Urm.PushUndo(info, null);
+                        m_Urm.PushUndo(info);
 
                         dp.Strings.Remove(so);
 

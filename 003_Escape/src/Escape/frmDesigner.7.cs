@@ -243,7 +243,7 @@ namespace Escape
             // The undo entry stores a clone of the line collection, so later additions do not
             // change the saved state.
             UndoRedo u = new UndoRedo(dp.Name, dp.Lines.Clone());
-            m_Urm.PushUndo(u, null);
+            m_Urm.PushUndo(u);
         }
 
         /// <summary>
@@ -261,7 +261,7 @@ namespace Escape
             else
             {
                 UndoRedo u = new UndoRedo(dp.Name, dp.Rectangles.Clone());
-                m_Urm.PushUndo(u, null);
+                m_Urm.PushUndo(u);
             }
         }
 
@@ -278,14 +278,14 @@ namespace Escape
             else
             {
                 UndoRedo u = new UndoRedo(dp.Name, dp.Polygons.Clone());
-                m_Urm.PushUndo(u, null);
+                m_Urm.PushUndo(u);
             }
         }
 
         void dp_StringsBeforeAdd(object sender, EventArgs e)
         {
             UndoRedo u = new UndoRedo(dp.Name, dp.Strings.Clone());
-            m_Urm.PushUndo(u, null);
+            m_Urm.PushUndo(u);
         }
     }
 }

@@ -97,6 +97,8 @@ public partial class frmDistance : System.Windows.Forms.Form
 		this.btnOk.Click += new System.EventHandler(this.btnOk_Click);
 		this.btnCancel.Click += new System.EventHandler(this.btnCancel_Click);
 		this.DoubleClick += new System.EventHandler(this.frmDistance_DoubleClick);
+		this.txtX.DoubleClick += new System.EventHandler(this.txtX_DoubleClick);
+		this.txtY.DoubleClick += new System.EventHandler(this.txtY_DoubleClick);
 	}
 	
 	//入力チェック

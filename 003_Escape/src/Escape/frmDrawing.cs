@@ -35,6 +35,13 @@ public class frmDrawing : Form
         }
     }
     /// <summary>
+    /// 選択された図面の行（番号・ﾀｲﾄﾙ・用紙・ｽｹｰﾙ・方向）を Selected と同じ順で返します。
+    /// </summary>
+    public DataRow[] SelectedRows
+    {
+        get { return m_Table.Select("F_Title <> '' AND F_Output = TRUE", "F_Number", DataViewRowState.CurrentRows); }
+    }
+    /// <summary>
     /// キャンセル扱いかどうか
     /// </summary>
     public bool Cancel

@@ -5,7 +5,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using SYRALIO;
-using FlexGridExCore;
 
 namespace Escape
 {

@@ -454,7 +454,7 @@ namespace Escape
                 {
                     // Undo登録
                     UndoRedo ur = new UndoRedo(m_Dp.Name, m_Dp.Lines.Clone());
-                    m_FormDesigner.Urm.PushUndo(ur, null);
+                    m_FormDesigner.Urm.PushUndo(ur);
                 }
                 // The getter writes the controls into the clone, and CopyData then moves the
                 // result onto the wall shown in the designer.

@@ -5,11 +5,8 @@ using System.Drawing;
 using System.Windows.Forms;
 using Microsoft.VisualBasic;
 using C1.Win.FlexGrid;
-using C1.Win.FlexGrid.Util;
 using ClosedXML.Excel;
 using ClosedXML;
-using CND;
-using CPlus;
 using SYRALIO;
 
 namespace Escape

@@ -971,7 +971,7 @@ namespace Escape
 					UndoRedo undo = new UndoRedo(
 						m_Dp.Name,
 						m_Dp.Lines.Clone() );
-					m_FormDesigner.Urm.PushUndo(undo,null);
+					m_FormDesigner.Urm.PushUndo(undo);
 				}
 
 				//-------------------------------------
@@ -1930,7 +1930,7 @@ namespace Escape
 				if(fixture.Name == string.Empty) return;
 
 				// 窓番の文字列をﾀﾞﾌﾞって抽出
-				Strings strs = dp.Strings.SearchByTag(fixture.Tag);
+				SYRALIO.Strings strs = dp.Strings.SearchByTag(fixture.Tag);
 				// The old caption is found through fixture.Tag, which must still hold the point
 				// string of the previous position. If nothing matches, a new caption is simply
 				// added. Polygons with an empty name get no caption at all.
@@ -1961,7 +1961,7 @@ namespace Escape
 			try
 			{
 				// 窓番の文字列をﾀﾞﾌﾞって抽出
-				Strings strs = dp.Strings.SearchByTag(fixture.PointString);
+				SYRALIO.Strings strs = dp.Strings.SearchByTag(fixture.PointString);
 				if(strs.Count > 0)
 					dp.Strings.Remove(strs[0]);
 			}

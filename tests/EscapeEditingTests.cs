@@ -1,0 +1,207 @@
+using System;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Text;
+using System.Windows.Forms;
+using Escape;
+using SYRALIO;
+using Xunit;
+
+namespace Tests
+{
+    // Escape の編集の仕事: ｺﾏﾝﾄﾞﾎﾞﾀﾝ・ﾒﾆｭｰが設定したﾓｰﾄﾞでﾊﾟﾈﾙをﾏｳｽ操作し、frmDesigner のﾊﾝﾄﾞﾗの結果を図面で確かめる。
+    // frmDesigner はﾗｲｾﾝｽ確認の後ろ (Program.Main の先) で直接作る
+    public class EscapeEditingTests
+    {
+        // 距離入力画面に距離を入れて OK
+        private static Action<Form> Distance(float x, float y)
+        {
+            return f =>
+            {
+                if (!(f is frmDistance d)) { f.Close(); return; }
+                d.X = x;
+                d.Y = y;
+                TestEnvironment.Field<Button>(d, "btnOk").PerformClick();
+            };
+        }
+
+        [Fact]
+        public void BaseLineMove_AfterAMultiSelection_MovesTheClickedLineAndUndoPutsItBack()
+        {
+            float movedX = float.NaN, undoneX = float.NaN;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                var line = new LineObject(new PointF(1820, 0), new PointF(1820, 9100));
+                line.Layer = LayerEnum.BaseLine.ToString();
+                dp.BaseLines.Add(line);
+
+                // 複数選択の移動の後でも、移動ﾎﾞﾀﾝは1本ずつのｸﾘｯｸに戻る
+                EscapeDesigner.Press(frm, "mnuMultiMove");
+                EscapeDesigner.Press(frm, "btnMove");
+                EscapeDesigner.Click(dp, 1820, 4550);
+                movedX = dp.BaseLines[0].Start.X;
+
+                EscapeDesigner.Press(frm, "mnuUndo");
+                undoneX = dp.BaseLines[0].Start.X;
+            }, Distance(910, 0));
+
+            Assert.Equal(2730f, movedX, 1);
+            Assert.Equal(1820f, undoneX, 1);
+        }
+
+        [Fact]
+        public void OutlineAdd_DrawsTheOutlinePolygonOnTheFloorLayer()
+        {
+            string layer = null;
+            float area = 0;
+            int count = 0;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                TestEnvironment.Field<RadioButton>(frm, "rdoOutline").Checked = true;
+                EscapeDesigner.Click(dp, 0, 0);
+                EscapeDesigner.Click(dp, 3640, 0);
+                EscapeDesigner.Click(dp, 3640, 2730);
+                EscapeDesigner.Click(dp, 0, 2730);
+                EscapeDesigner.Click(dp, 0, 0);
+                count = dp.Polygons.Count;
+                if (count > 0) { layer = dp.Polygons[0].Layer; area = dp.Polygons[0].GetArea(); }
+            });
+
+            Assert.Equal(1, count);
+            Assert.Equal("Outline1", layer);
+            Assert.Equal(3640f * 2730f, area, 0);
+        }
+
+        [Fact]
+        public void AreaDelete_RemovesTheObjectsInsideTheArea()
+        {
+            int polygons = -1, lines = -1;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                int i = dp.Polygons.Add(new[] { new PointF(910, 910), new PointF(2730, 910), new PointF(2730, 2730), new PointF(910, 2730) });
+                dp.Polygons[i].Layer = "Outline1";
+                int j = dp.Lines.Add(new PointF(910, 910), new PointF(2730, 910));
+                dp.Lines[j].Layer = "Wall1";
+
+                EscapeDesigner.Press(frm, "mnuAreaDelete");
+                EscapeDesigner.Click(dp, 455, 455);
+                EscapeDesigner.Click(dp, 3185, 3185);
+                polygons = dp.Polygons.Count;
+                lines = dp.Lines.Count;
+            });
+
+            Assert.Equal(0, polygons);
+            Assert.Equal(0, lines);
+        }
+
+        [Fact]
+        public void MeasureDistanceBetweenTwoPoints_ShowsTheFigureInTheBalloon()
+        {
+            string text = null;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                EscapeDesigner.Press(frm, "mnuDistanceFromPtoP");
+                EscapeDesigner.Click(dp, 910, 910);
+                EscapeDesigner.Click(dp, 2730, 910);
+                text = TestEnvironment.Field<ToolTip>(frm, "tip").GetToolTip(dp);
+            });
+
+            Assert.Equal("2点間距離 = 1820 mm", text);
+        }
+
+        [Fact]
+        public void HipAndRidge_OneClickDrawsTheRoofSubLineIntoTheEavePolygon()
+        {
+            LineObject[] hips = null, ridges = null;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                frm.tab.SelectedIndex = 1;
+                Application.DoEvents();
+                int i = dp.Polygons.Add(new[] { new PointF(0, 0), new PointF(7280, 0), new PointF(7280, 5460), new PointF(0, 5460) });
+                dp.Polygons[i].Layer = "EaveSubLine2";
+
+                // 隅木: 軒の頂点から 45°で内側へ (長さは軒の大きい方の幅の半分)
+                EscapeDesigner.Press(frm, "ctmAngleSubLine");
+                EscapeDesigner.Click(dp, 0, 0);
+                EscapeDesigner.Click(dp, 7280, 5460);
+                hips = dp.BaseLines.SearchByLayer("AngleSubLine2").ToArray();
+
+                // 棟木: 指示した妻側の軒線の中点から向かいの辺まで
+                EscapeDesigner.Press(frm, "ctmRidgeSubLine");
+                EscapeDesigner.Click(dp, 0, 2730);
+                ridges = dp.BaseLines.SearchByLayer("RidgeSubLine2").ToArray();
+            });
+
+            Assert.Equal(2, hips.Length);
+            Assert.Equal(new PointF(3640, 3640), hips[0].End);
+            Assert.Equal(new PointF(3640, 1820), hips[1].End);
+            Assert.Single(ridges);
+            Assert.Equal(new PointF(0, 2730), ridges[0].Start);
+            Assert.Equal(new PointF(7280, 2730), ridges[0].End);
+        }
+        [Fact]
+        public void RoofAddByRectangle_KeepsTheRoofPolygonWithTheInfoFromTheRoofDialog()
+        {
+            PolygonObject[] roofs = null;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                frm.tab.SelectedIndex = 1;
+                Application.DoEvents();
+                TestEnvironment.Field<RadioButton>(frm, "rdoRoof").PerformClick();
+                EscapeDesigner.Press(frm, "ctmRectangle");
+                EscapeDesigner.Press(frm, "btnAdd");
+                EscapeDesigner.Click(dp, 0, 0);
+                EscapeDesigner.Click(dp, 3640, 2730);
+                roofs = dp.Polygons.SearchByLayer("Roof2").ToArray();
+            }, f =>
+            {
+                if (!(f is frmRoof roof)) { f.Close(); return; }
+                TestEnvironment.Field<TextBox>(roof, "txtLower").Text = "5600";
+                TestEnvironment.Field<RadioButton>(roof, "rdoSouth").Checked = true;
+                TestEnvironment.Field<Button>(roof, "btnUpdate").PerformClick();
+                if (!roof.IsDisposed && roof.Visible) roof.Close();
+            });
+
+            Assert.Single(roofs);
+            Assert.Equal(3640f * 2730f, roofs[0].GetArea(), 0);
+            Assert.Equal("5600", roofs[0].Info["LowerLevel"].ToString());
+            Assert.Equal("South", roofs[0].Tag);
+        }
+
+        [Fact]
+        public void WallAdd_KeepsTheWallLineWithTheInfoFromTheWallDialog()
+        {
+            LineObject[] walls = null;
+            string type = null;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                // 外皮ﾘｽﾄにﾏｽﾀｰの構成を取り込んだ物件 (壁の種類を選べる)
+                var esc = TestEnvironment.Field<Esc>(frm, "m_Esc");
+                esc.SkinList = esc.MtSkin.Copy();
+                int i = dp.Polygons.Add(new[] { new PointF(0, 0), new PointF(7280, 0), new PointF(7280, 5460), new PointF(0, 5460) });
+                dp.Polygons[i].Layer = "Outline1";
+                TestEnvironment.Field<RadioButton>(frm, "rdoWall").Checked = true;
+                EscapeDesigner.Press(frm, "btnAdd");
+                EscapeDesigner.Click(dp, 0, 0);
+                EscapeDesigner.Click(dp, 7280, 0);
+                walls = dp.Lines.SearchByLayer("Wall1").ToArray();
+            }, f =>
+            {
+                if (!(f is frmWall wall)) { f.Close(); return; }
+                var types = TestEnvironment.Field<ComboBox>(wall, "cboType");
+                if (types.Items.Count > 0) types.SelectedIndex = 0;
+                type = types.Text;
+                TestEnvironment.Field<ComboBox>(wall, "cboDirection").SelectedIndex = 0;
+                TestEnvironment.Field<Button>(wall, "btnUpdate").PerformClick();
+                if (!wall.IsDisposed && wall.Visible) wall.Close();
+            });
+
+            Assert.Single(walls);
+            Assert.Equal(7280f, walls[0].GetLength(), 0);
+            Assert.Equal(type, walls[0].Info["Type"].ToString());
+            Assert.Equal("2850", walls[0].Info["TopLevel"].ToString());
+        }
+    }
+}
