@@ -37,7 +37,10 @@ namespace Tests
                         foreach (Form f in Application.OpenForms)
                         {
                             if (!f.Modal || f is frmDesigner || f.GetType().Name.Contains("MessageBox")) continue;
+                            // 答えている間 (ﾒｯｾｰｼﾞﾎﾞｯｸｽなどの入れ子のﾙｰﾌﾟ) に同じ画面へ二度答えない
+                            timer.Stop();
                             if (answer != null) answer(f); else f.Close();
+                            timer.Start();
                             break;
                         }
                     };

@@ -78,7 +78,7 @@ public partial class frmLambda : System.Windows.Forms.Form
 
 		// The λ is read from the master for the type and name picked.
 		m_Material = this.lbxName.Text;
-		m_Value = m_Esc.GetBuiBuildingMaterialLambda(this.cboType.Text, this.lbxName.Items[0].ToString());
+		m_Value = m_Esc.GetBuiBuildingMaterialLambda(this.cboType.Text, m_Material);
 
 		//キャンセルでない
 		m_Cancel = false;
