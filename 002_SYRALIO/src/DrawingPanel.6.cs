@@ -1518,6 +1518,7 @@ namespace SYRALIO {
 									}
 								}
 								m_StringBuffer.Clear();
+								this.Invalidate();
 							}
 							break;
 						case ModeEnum.CopyString:

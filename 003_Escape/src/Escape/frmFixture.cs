@@ -547,6 +547,7 @@ namespace Escape
 				// match.
 				fg.AllowMerging = C1.Win.FlexGrid.AllowMergingEnum.Spill;
 				fg.Rows[0].AllowMerging = true;
+				fg.Rows.Fixed = 2;
 				for (int i = 1; i <= fg.Cols.Count - 1; i++)
 				{
 					fg.Cols[i].AllowMerging = true;

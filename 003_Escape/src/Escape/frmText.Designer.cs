@@ -99,6 +99,7 @@ partial class frmText
         txtAngle.Size = new System.Drawing.Size(60, 19);
         txtAngle.TabIndex = 3;
         txtAngle.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
+        txtAngle.Text = "0";
         // 
         // btnOk
         // 
