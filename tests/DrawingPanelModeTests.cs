@@ -111,6 +111,28 @@ namespace Tests
             });
         }
 
+        // 壁の立面 (frmWall) の建具: 編集で選んだ後にﾄﾞﾗｯｸﾞ移動へ切り替えると、ﾄﾞﾗｯｸﾞした多角形だけが動く。
+        // 入っている多角形の頂点を書き換えると、パネルは変更ありになる (描き直す)
+        [Fact]
+        public void DragMove_AfterAnEditPick_MovesTheDraggedPolygon_AndNewPointsMarkThePanelChanged()
+        {
+            MousePanel.Run(dp =>
+            {
+                dp.Polygons.Add(MousePanel.Ws("1,1 2,1 2,2 1,2"));
+                dp.Polygons.Add(MousePanel.Ws("4,1 5,1 5,2 4,2"));
+                dp.Mode = ModeEnum.Modify;
+                dp.Click("1.5,1.5");
+                dp.Mode = ModeEnum.MoveByDrag;
+                dp.Drag("4.5,1.5", "4.5,3.5");
+
+                Assert.Equal("1,1 2,1 2,2 1,2", MousePanel.Pitch(dp.Polygons[0].Points));
+                Assert.Equal("4,3 5,3 5,4 4,4", MousePanel.Pitch(dp.Polygons[1].Points));
+                dp.Changed = false;
+                dp.Polygons[0].Points = MousePanel.Ws("1,0 2,0 2,1 1,1");
+                Assert.True(dp.Changed);
+            });
+        }
+
         // ストレッチ: 枠で囲んだ頂点だけが伸縮点になり、ObjectSelected の後の Stretch でその端だけが動く
         [Fact]
         public void Stretch_WindowPicksTheEndsThatStretchMoves()

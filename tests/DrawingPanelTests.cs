@@ -38,6 +38,15 @@ namespace Tests
             OnMouseUp(e);
         }
 
+        // 左ボタンを from で押し、to まで動かして離す
+        public void Drag(string from, string to)
+        {
+            Point a = ConvertToUcs(W(from)), b = ConvertToUcs(W(to));
+            OnMouseDown(new MouseEventArgs(MouseButtons.Left, 1, a.X, a.Y, 0));
+            OnMouseMove(new MouseEventArgs(MouseButtons.Left, 0, b.X, b.Y, 0));
+            OnMouseUp(new MouseEventArgs(MouseButtons.Left, 1, b.X, b.Y, 0));
+        }
+
         // "x,y" (ピッチ単位) → 実座標
         public static PointF W(string xy)
         {

@@ -52,6 +52,53 @@ namespace Tests
         }
 
         [Fact]
+        public void SubLineCopy_OfABaseLine_AddsASubLineThatMoveThenPicks()
+        {
+            LineObject[] baseLines = null, subLines = null;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                dp.BaseLines.Add(new LineObject(new PointF(0, 910), new PointF(9100, 910)) { Name = "Y2", Layer = LayerEnum.BaseLine.ToString() });
+
+                // 補助線は通り芯の複写で作り、移動では補助線だけを選ぶ
+                TestEnvironment.Field<RadioButton>(frm, "rdoSubLine").Checked = true;
+                EscapeDesigner.Click(dp, 4550, 910);
+                EscapeDesigner.Press(frm, "btnMove");
+                EscapeDesigner.Click(dp, 4550, 910);
+                EscapeDesigner.Click(dp, 4550, 1365);
+                baseLines = dp.BaseLines.SearchByLayer("BaseLine").ToArray();
+                subLines = dp.BaseLines.SearchByLayer("SubLine").ToArray();
+            }, Distance(0, 455));
+
+            Assert.Single(baseLines);
+            Assert.Equal(910f, baseLines[0].Start.Y);
+            Assert.Single(subLines);
+            Assert.Equal(1820f, subLines[0].Start.Y);
+        }
+
+        [Fact]
+        public void ShapeOnALayerTheFloorLacks_DoesNotStartDrawing()
+        {
+            ModeEnum mode = ModeEnum.None;
+            int polygons = -1;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                // 1階で床の追加の後、天井（1階にないﾚｲﾔ）の矩形を選ぶ
+                TestEnvironment.Field<RadioButton>(frm, "rdoFloor").PerformClick();
+                EscapeDesigner.Press(frm, "ctmRectangle");
+                EscapeDesigner.Press(frm, "btnAdd");
+                TestEnvironment.Field<RadioButton>(frm, "rdoCeiling").PerformClick();
+                EscapeDesigner.Press(frm, "ctmRectangle");
+                mode = dp.Mode;
+                EscapeDesigner.Click(dp, 0, 0);
+                EscapeDesigner.Click(dp, 3640, 2730);
+                polygons = dp.Polygons.Count;
+            });
+
+            Assert.NotEqual(ModeEnum.DrawRectangle, mode);
+            Assert.Equal(0, polygons);
+        }
+
+        [Fact]
         public void OutlineAdd_DrawsTheOutlinePolygonOnTheFloorLayer()
         {
             string layer = null;
@@ -109,6 +156,72 @@ namespace Tests
             });
 
             Assert.Equal("2点間距離 = 1820 mm", text);
+        }
+
+        [Fact]
+        public void MeasureDistanceBetweenTwoLines_GivesTheSpacingOfParallelLinesAndAsksForParallelOnes()
+        {
+            string parallel = null, crossing = null;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                dp.Lines.Add(new PointF(0, 0), new PointF(3640, 0));
+                dp.Lines.Add(new PointF(0, 910), new PointF(3640, 910));
+                dp.Lines.Add(new PointF(5460, 0), new PointF(7280, 1820));
+                var tip = TestEnvironment.Field<ToolTip>(frm, "tip");
+                EscapeDesigner.Press(frm, "mnuDistanceFromLtoL");
+                EscapeDesigner.Click(dp, 1820, 0);
+                EscapeDesigner.Click(dp, 1820, 910);
+                parallel = tip.GetToolTip(dp);
+                EscapeDesigner.Click(dp, 1820, 910);
+                EscapeDesigner.Click(dp, 6370, 910);
+                crossing = tip.GetToolTip(dp);
+            });
+
+            Assert.Equal("2線間距離 = 910 mm", parallel);
+            Assert.Equal("平行な2線を選択して下さい。", crossing);
+        }
+
+        [Fact]
+        public void PageUpAfterAnAreaZoom_ZoomsInFromTheAreasRatio()
+        {
+            float area = 0, paged = 0;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                EscapeDesigner.Press(frm, "mnuAreaZoom");
+                EscapeDesigner.Click(dp, 910, 910);
+                EscapeDesigner.Click(dp, 2730, 2730);
+                area = dp.ZoomingRatio;
+                TestEnvironment.Invoke(frm, "ProcessCmdKey", new Message(), Keys.PageUp);
+                paged = dp.ZoomingRatio;
+            });
+
+            Assert.True(area > 1.2f, area.ToString());
+            Assert.Equal(area * 1.2f, paged, 3);
+        }
+
+        [Fact]
+        public void TextMove_IsOneUndoStepThatPutsTheTextBack()
+        {
+            PointF moved = PointF.Empty, undone = PointF.Empty;
+            bool more = true;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                dp.Strings.Add(new StringObject("居間", new PointF(910, 910), 0, new Font("ＭＳ ゴシック", 9), Color.Black, "Text1"));
+                TestEnvironment.Field<RadioButton>(frm, "rdoText").Checked = true;
+                EscapeDesigner.Press(frm, "btnMove");
+                // 文字列は左上から右下へ広がる: その内側をｸﾘｯｸしてから、置く所をｸﾘｯｸする
+                PointF inside = dp.ConvertToWcs(dp.ConvertToUcs(new PointF(910, 910)) + new Size(4, 4));
+                EscapeDesigner.Click(dp, inside.X, inside.Y);
+                EscapeDesigner.Click(dp, 2730, 910);
+                moved = dp.Strings[0].LeftTop;
+                EscapeDesigner.Press(frm, "mnuUndo");
+                undone = dp.Strings[0].LeftTop;
+                more = frm.Urm.CanUndo;
+            });
+
+            Assert.NotEqual(new PointF(910, 910), moved);
+            Assert.Equal(new PointF(910, 910), undone);
+            Assert.False(more);
         }
 
         [Fact]

@@ -134,7 +134,7 @@ namespace Tests
         [Fact]
         public void Elevation_ShowsTheWallOnItsOwnSide_WithTheStoreyHeight()
         {
-            Dictionary<string, LineObject[]> walls = null;
+            Dictionary<string, LineObject[]> walls = null, baseLines = null;
             float height = 0;
             EscapeDesigner.Run((frm, dp) =>
             {
@@ -145,6 +145,8 @@ namespace Tests
                     elevation.Show();
                     walls = TestEnvironment.Field<List<Layout>>(elevation, "m_Layouts")
                         .ToDictionary(l => l.Title, l => l.Panels[0].Lines.SearchByLayer("WALL").ToArray());
+                    baseLines = TestEnvironment.Field<List<Layout>>(elevation, "m_Layouts")
+                        .ToDictionary(l => l.Title, l => l.Panels[0].BaseLines.SearchByLayer("BASELINE").ToArray());
                 }
             });
 
@@ -154,6 +156,10 @@ namespace Tests
             Assert.Equal(height, south.Max(l => Math.Abs(l.Ey - l.Sy)), 1);
             Assert.Equal(7280f, south.Max(l => Math.Abs(l.Ex - l.Sx)), 1);
             Assert.Empty(walls.Single(w => w.Key.StartsWith("北")).Value);
+            // 北立面の通り芯は南と同じ X1・X2 の縦線だけ (斜めの線はない)
+            LineObject[] north = baseLines.Single(b => b.Key.StartsWith("北")).Value;
+            Assert.Equal(2, north.Count(l => l.Sx == l.Ex));
+            Assert.All(north, l => Assert.True(l.Sx == l.Ex || l.Sy == l.Ey));
         }
 
         // 小さな物件: 南の外壁 1 枚 (窓 1 つ)、2 階の屋根、1 階の床。外皮リストはマスターの構成、各部位の U は

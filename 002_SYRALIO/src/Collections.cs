@@ -826,6 +826,18 @@ namespace SYRALIO
         protected override void SetObjectVisible(PolygonObject obj, bool visible) => obj.Visible = visible;
         protected override void SetObjectEnabled(PolygonObject obj, bool enabled) => obj.Enabled = enabled;
         protected override PolygonObject CloneObject(PolygonObject obj) => obj.Clone();
+        // 入っている多角形の頂点が変わったら、コレクションの変更として知らせる（パネルが描き直す）
+        protected override void OnInsertComplete(int index, object value)
+        {
+            ((PolygonObject)value).DataChanged += Polygon_DataChanged;
+            base.OnInsertComplete(index, value);
+        }
+        protected override void OnRemoveComplete(int index, object value)
+        {
+            ((PolygonObject)value).DataChanged -= Polygon_DataChanged;
+            base.OnRemoveComplete(index, value);
+        }
+        private void Polygon_DataChanged(object sender, EventArgs e) { OnChanged(); }
         protected override void CopyStyle(ObjectCollection<PolygonObject> source)
         {
             base.CopyStyle(source);

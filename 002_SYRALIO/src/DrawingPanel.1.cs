@@ -226,20 +226,11 @@ namespace SYRALIO
         }
 
         /// <summary>
-        /// 線と線の距離。平行な線は直線間の距離（間隔）、交わる線分は 0、
-        /// 交わらない線分は端点から相手の線分までの最短距離。
+        /// 平行な2線の間隔（line2 の始点から line1 を延長した直線までの距離）。平行でなければ -1。
         /// </summary>
         private float GetDistanceFromLineToLine(LineObject line1, LineObject line2)
         {
-            // 平行なら line2 の始点から line1 を延長した直線までの距離
-            float parallel = GetDistanceFromLtoL(line2, line1);
-            if (parallel >= 0) return parallel;
-            if (!float.IsNaN(line1.GetCrossPoint(line2, false).X)) return 0f;
-            float d = GetDistanceFromPointToLine(line1.Start, line2);
-            d = Math.Min(d, GetDistanceFromPointToLine(line1.End, line2));
-            d = Math.Min(d, GetDistanceFromPointToLine(line2.Start, line1));
-            d = Math.Min(d, GetDistanceFromPointToLine(line2.End, line1));
-            return d;
+            return GetDistanceFromLtoL(line2, line1);
         }
 
         /// <summary>

@@ -1509,6 +1509,7 @@ namespace SYRALIO {
 								}
 							}
 							else{
+								OnStringsBeforeAdd();
 								// The buffered string is found again by Equals and moved to the
 								// click point.
 								for (int i=0;i<m_Strings.Count;i++){
@@ -1540,6 +1541,7 @@ namespace SYRALIO {
 								// clicks place more copies.
 								StringObject str=m_StringBuffer[0].Clone();
 								str.LeftTop=ConvertToWcs(pt);
+								OnStringsBeforeAdd();
 								m_Strings.Add(str);
 							}
 							break;

@@ -138,6 +138,8 @@ namespace SYRALIO
         Move,				// 選択したオブジェクトを移動
         Copy,				// 選択したオブジェクトを複写
         Remove,				// 選択したオブジェクトを削除
+        MultiSelect1,		// 複数選択（1）
+        MultiSelect2,		// 複数選択（2）
         //---------------------
         // 同じ処理の別名
         None = Neutral,						// 何もせず待機中
@@ -176,10 +178,8 @@ namespace SYRALIO
         DeleteText = RemoveString,			// 文字列を削除
         Cut = MoveString,					// 文字列を切り取って移動
         MoveEach = MoveString,				// 文字列を1つずつ移動
-        MultiSelect1 = MoveString,			// 文字列を指示して移動
         Duplicate = CopyString,				// 文字列を複写
         CopyText = CopyString,				// 文字列を複写
-        MultiSelect2 = CopyString,			// 文字列を指示して複写
         MoveByDrag = DMovePolygon,			// 多角形をドラッグして移動
         CopyByDrag = DCopyPolygon,			// 多角形をドラッグして複写
         Between2Points = MeasuringPtoP,		// 点と点の距離

@@ -18,6 +18,7 @@ namespace SYRALIO
 		private string[] m_DeformLineLayers = null;
 		private float m_DeformPoint = 0.0f;
 		private string[] m_DeformPointLayers = null;
+		private float m_CallerZoomRatio = 1.0f;		// 呼び出し側が前回 Zoom に渡した倍率
 
 		#endregion
 
@@ -248,7 +249,8 @@ namespace SYRALIO
 		{
 			get { return m_Mode; }
 			set {
-				// 前のモードの入力途中の点・線・文字列は次のモードに持ち越さない
+				// 前のモードの入力途中の点・線・文字列と選択は次のモードに持ち越さない
+				ClearSelectedObject();
 				m_LineRubberBand.Erase();
 				m_RectRubberBand.Erase();
 				m_PointBuffer.Clear();
@@ -1092,15 +1094,16 @@ namespace SYRALIO
 		}
 
 		/// <summary>
-		/// 表示倍率を ratio にする。画面上の点 pt の位置はそのまま残る。
+		/// 呼び出し側の倍率 ratio が前回より大きければ今の表示を zoomIn 倍、小さければ zoomOut 倍にする
+		/// （エリアズームの後も今の表示から1段ずつ拡大・縮小する）。画面上の点 pt の位置はそのまま残る。
 		/// ratio が 0 なら全体表示（倍率 1、表示位置は OffsetX, OffsetY）に戻す。
-		/// zoomIn, zoomOut は呼び出し側の1段分の拡大率・縮小率。
 		/// </summary>
 		public void Zoom(Point pt, float ratio, float zoomIn, float zoomOut)
 		{
 			if (ratio <= 0)
 			{
 				m_ZoomingRatio = 1.0f;
+				m_CallerZoomRatio = 1.0f;
 				m_X = m_OffsetX;
 				m_Y = m_OffsetY;
 				UpdateRatio();
@@ -1108,7 +1111,9 @@ namespace SYRALIO
 			else
 			{
 				PointF before = ConvertToWcs(pt);
-				m_ZoomingRatio = ratio;
+				if (ratio > m_CallerZoomRatio) m_ZoomingRatio *= zoomIn;
+				else if (ratio < m_CallerZoomRatio) m_ZoomingRatio *= zoomOut;
+				m_CallerZoomRatio = ratio;
 				UpdateRatio();
 				PointF after = ConvertToWcs(pt);
 				m_X += after.X - before.X;

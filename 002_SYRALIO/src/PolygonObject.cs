@@ -59,11 +59,18 @@ namespace SYRALIO
 
         #endregion
 
+        #region イベント
+
+        // 頂点が変わった
+        public event EventHandler DataChanged;
+
+        #endregion
+
         #region プロパティ
 
         public int Id { get => m_Id; set => m_Id = value; }
         public string Name { get => m_Name; set => m_Name = value; }
-        public PointF[] Points { get => m_Points; set => m_Points = value; }
+        public PointF[] Points { get => m_Points; set { m_Points = value; DataChanged?.Invoke(this, EventArgs.Empty); } }
         public Color Color { get => m_Color; set => m_Color = value; }
         public float Width { get => m_Width; set => m_Width = value; }
         public DashStyle Style { get => m_Style; set => m_Style = value; }

@@ -1620,17 +1620,13 @@ namespace Escape
                 if (bl.Name != string.Empty)
                 {
                     //dpNorthElv,dpWestElv,dpSouthElv,dpWestElvの基準線を設定する
-                    if (direction == DirectionEnum.None || direction == DirectionEnum.South)
-                    {
-                        if (bl.IsVertical) bls.Add(bl);
-                    }
-                    else if (direction == DirectionEnum.East || direction == DirectionEnum.West)
+                    if (direction == DirectionEnum.East || direction == DirectionEnum.West)
                     {
                         if (bl.IsHorizontal) bls.Add(bl);
                     }
                     else
                     {
-                        bls.Add(bl);
+                        if (bl.IsVertical) bls.Add(bl);
                     }
                 }
             }

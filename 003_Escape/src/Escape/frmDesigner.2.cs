@@ -784,8 +784,9 @@ namespace Escape
         {
             // Apply the layer for the current m_Mode before changing dp's drawing mode.
             SetLayer();
-            // Add draws a new rectangle. Any other command edits an existing shape.
-            if (m_Command == SelectedCommandEnum.Add) //追加
+            // Add draws a new rectangle, on a layer this floor has. Any other command edits an
+            // existing shape.
+            if (m_Command == SelectedCommandEnum.Add && btnAdd.Enabled) //追加
             {
                 dp.Mode = ModeEnum.Rectangle;
             }
@@ -809,10 +810,10 @@ namespace Escape
         private void ctmPolygon_Click(object sender, EventArgs e)
         {
             SetLayer();
-            if (m_Command == SelectedCommandEnum.Add) //追加
+            if (m_Command == SelectedCommandEnum.Add && btnAdd.Enabled) //追加
             {
-                // A polygon is drawn only under Add. Under any other command dp gets
-                // EditRectangle, the same mode the rectangle menu uses.
+                // A polygon is drawn only under Add, on a layer this floor has. Under any other
+                // command dp gets EditRectangle, the same mode the rectangle menu uses.
                 dp.Mode = ModeEnum.Polygon;
             }
             else

@@ -38,9 +38,10 @@ namespace Escape
             dp.Polygons.Layer = layer; dp.Polygons.Color = color; dp.Polygons.Width = width; dp.Polygons.Style = style;
             dp.Strings.Layer = layer;
 
-            //選択できるのは現在のﾚｲﾔの図形だけ
+            //選択できるのは現在のﾚｲﾔの図形だけ（その階にないﾚｲﾔでは作図もしない）
             if (layer == string.Empty)
             {
+                dp.Mode = ModeEnum.None;
                 dp.BaseLines.SetEnabled(false);
                 dp.Points.SetEnabled(false);
                 dp.Lines.SetEnabled(false);
@@ -57,6 +58,9 @@ namespace Escape
                 dp.Polygons.SetEnabled(layer, true, true);
                 dp.Strings.SetEnabled(layer, true, true);
             }
+            //補助線は通り芯を複写して作るので、複写では通り芯も選択できる
+            if (m_Layer == LayerEnum.SubLine && m_Command == SelectedCommandEnum.Copy)
+                dp.BaseLines.SetEnabled(LayerEnum.BaseLine.ToString(), true, false);
 
             SetCommandStatus();
         }
