@@ -106,6 +106,65 @@ namespace Tests
         }
 
         [Fact]
+        public void New_AfterAJobWithADirectionMark_LeavesNoMark()
+        {
+            string file = Path.Combine(TestEnvironment.Home, "dir" + Guid.NewGuid().ToString("N") + ".esc");
+            int marked = -1, renewed = -1;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                // 方位を入れた物件を開くと方位ﾏｰｸが出る。新規ではそれが消える
+                dp.JobInfo.Set("DirectionAngle", "30");
+                TestEnvironment.Invoke(frm, "SaveData", file);
+                TestEnvironment.Invoke(frm, "LoadData", file);
+                marked = dp.Controls.Find("dpDirection", true).Length;
+                EscapeDesigner.Press(frm, "mnuNew");
+                renewed = dp.Controls.Find("dpDirection", true).Length;
+            });
+            File.Delete(file);
+
+            Assert.Equal(1, marked);
+            Assert.Equal(0, renewed);
+        }
+
+        [Fact]
+        public void AdjustImage_MovedImageKeepsItsPlaceWhenTheFloorIsChangedAndBack()
+        {
+            string bmp = Path.Combine(TestEnvironment.Home, "trace" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (var b = new Bitmap(200, 100)) b.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
+            PointF initial = PointF.Empty, saved = PointF.Empty, shown = PointF.Empty;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                // ｲﾒｰｼﾞ挿入の画面で基準点を選んだ後の状態から、画面上の2点をｸﾘｯｸして下絵を置く
+                var esc = TestEnvironment.Field<Esc>(frm, "m_Esc");
+                esc.PlanImageFile[0] = bmp;
+                frm.GetType().GetField("m_Image", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, Esc.GetImageFromFile(bmp));
+                frm.GetType().GetField("m_ImageRatio", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, new float[] { 1, 1, 1, 1, 1 });
+                frm.GetType().GetField("m_ImagePoint1", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, new Point(0, 100));
+                frm.GetType().GetField("m_ImagePoint2", BindingFlags.Instance | BindingFlags.NonPublic).SetValue(frm, new Point(200, 0));
+                TestEnvironment.Invoke(frm, "dp_MouseClick", dp, new MouseEventArgs(MouseButtons.Left, 1, 100, 300, 0));
+                TestEnvironment.Invoke(frm, "dp_MouseClick", dp, new MouseEventArgs(MouseButtons.Left, 1, 300, 200, 0));
+                initial = esc.PlanInitialOrigin[0];
+
+                // 調整画面で → 2回、↑ 1回 (100 ずつ)、2階へ移って1階に戻る
+                EscapeDesigner.Press(frm, "mnuAdjustImage");
+                var adjust = Application.OpenForms.OfType<frmAdjustImage>().Single();
+                TestEnvironment.Field<Button>(adjust, "btnRight").PerformClick();
+                TestEnvironment.Field<Button>(adjust, "btnRight").PerformClick();
+                TestEnvironment.Field<Button>(adjust, "btnUp").PerformClick();
+                frm.tab.SelectedIndex = 1;
+                Application.DoEvents();
+                frm.tab.SelectedIndex = 0;
+                Application.DoEvents();
+                saved = esc.PlanImageOrigin[0];
+                shown = dp.ImageOrigin;
+            });
+            File.Delete(bmp);
+
+            Assert.Equal(new PointF(initial.X + 200, initial.Y + 100), saved);
+            Assert.Equal(saved, shown);
+        }
+
+        [Fact]
         public void LayerCheckBoxes_HideTheLayerAndShowTheUpperFloorWallsOnlyWhenAsked()
         {
             bool outline = true, baseLine = false, upperHidden = true, upperShown = false;

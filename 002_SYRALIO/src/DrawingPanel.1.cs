@@ -355,6 +355,7 @@ namespace SYRALIO
             m_GuideStrings.Clear();
             m_StretchPoints.Clear();
             m_StretchRect = null;
+            m_ImageData = null;
             m_PointBuffer.Clear();
             m_LineBuffer.Clear();
             m_StringBuffer.Clear();

@@ -1028,7 +1028,6 @@ namespace SYRALIO
 			{
 				m_JobInfo.Clear();
 				ClearAll(m_AddGridLine);
-				m_ImageData = null;
 			}
 			finally
 			{

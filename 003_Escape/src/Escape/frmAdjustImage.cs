@@ -105,6 +105,7 @@ public partial class frmAdjustImage : System.Windows.Forms.Form
 
 		m_Origins[m_Floor] = new PointF(m_Origins[m_Floor].X + dx, m_Origins[m_Floor].Y + dy);
 		m_Dp.ImageOrigin = m_Origins[m_Floor];
+		((frmDesigner)this.Owner).ImageOriginChanged = true;
 		m_Dp.Refresh();
 	}
 

@@ -177,6 +177,7 @@ namespace Escape
 				// dp.New runs before Changed is reset, so anything New marks as changed is cleared
 				// afterwards.
 				dp.New();
+				RemoveDirectionMark();
 				dp.Changed=false;
 				m_FileName=string.Empty;
 				// Both undo and redo stacks are emptied so no step can reach back into the

@@ -471,11 +471,7 @@ namespace Escape
             if (ji.ContainsKey("DirectionAngle")) m_Esc.DirectionAngle = Convert.ToSingle(ji["DirectionAngle"]);
 
             //方位ﾏｰｸ（方位が入力された物件だけ）
-            foreach (Control ctl in dp.Controls.Find("dpDirection", true))
-            {
-                dp.Controls.Remove(ctl);
-                ctl.Dispose();
-            }
+            RemoveDirectionMark();
             if (ji.ContainsKey("DirectionAngle"))
             {
                 DrawingPanel dpDirection = m_Esc.GetDirectionMark(new Size(120, 120), PointF.Empty, 100, m_Esc.DirectionAngle, new Font("ＭＳ ゴシック", 9), "");
@@ -498,6 +494,26 @@ namespace Escape
 
             dp.Changed = false;
             AddRecentFile(fileName);
+        }
+
+        /// <summary>
+        /// 前の物件の方位ﾏｰｸを消す。
+        /// </summary>
+        private void RemoveDirectionMark()
+        {
+            foreach (Control ctl in dp.Controls.Find("dpDirection", true))
+            {
+                dp.Controls.Remove(ctl);
+                ctl.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// ｲﾒｰｼﾞの原点を動かした（階を切り替えても初期位置に戻さない）。
+        /// </summary>
+        public bool ImageOriginChanged
+        {
+            set { m_ImageOriginChanged = value; }
         }
 
         /// <summary>
