@@ -75,19 +75,21 @@ namespace Tests
             Assert.Equal(1820f, subLines[0].Start.Y);
         }
 
-        [Fact]
-        public void ShapeOnALayerTheFloorLacks_DoesNotStartDrawing()
+        [Theory]
+        [InlineData(true)]
+        [InlineData(false)]
+        public void ShapeOnALayerTheFloorLacks_DoesNotStartDrawing(bool chooseRectangle)
         {
             ModeEnum mode = ModeEnum.None;
             int polygons = -1;
             EscapeDesigner.Run((frm, dp) =>
             {
-                // 1階で床の追加の後、天井（1階にないﾚｲﾔ）の矩形を選ぶ
+                // 1階で床の追加の後、天井（1階にないﾚｲﾔ）の矩形を選ぶか、形のﾒﾆｭｰを選ばずに閉じる
                 TestEnvironment.Field<RadioButton>(frm, "rdoFloor").PerformClick();
                 EscapeDesigner.Press(frm, "ctmRectangle");
                 EscapeDesigner.Press(frm, "btnAdd");
                 TestEnvironment.Field<RadioButton>(frm, "rdoCeiling").PerformClick();
-                EscapeDesigner.Press(frm, "ctmRectangle");
+                if (chooseRectangle) EscapeDesigner.Press(frm, "ctmRectangle");
                 mode = dp.Mode;
                 EscapeDesigner.Click(dp, 0, 0);
                 EscapeDesigner.Click(dp, 3640, 2730);
@@ -184,18 +186,22 @@ namespace Tests
         [Fact]
         public void PageUpAfterAnAreaZoom_ZoomsInFromTheAreasRatio()
         {
-            float area = 0, paged = 0;
+            float fits = 0, area = 0, paged = 0;
             EscapeDesigner.Run((frm, dp) =>
             {
+                // 範囲がﾊﾟﾈﾙにちょうど収まる倍率（整数に丸めない）
+                Point from = dp.ConvertToUcs(new PointF(0, 0)), to = dp.ConvertToUcs(new PointF(7280, 7280));
+                fits = Math.Min((float)dp.Width / (to.X - from.X), (float)dp.Height / (from.Y - to.Y));
                 EscapeDesigner.Press(frm, "mnuAreaZoom");
-                EscapeDesigner.Click(dp, 910, 910);
-                EscapeDesigner.Click(dp, 2730, 2730);
+                EscapeDesigner.Click(dp, 0, 0);
+                EscapeDesigner.Click(dp, 7280, 7280);
                 area = dp.ZoomingRatio;
                 TestEnvironment.Invoke(frm, "ProcessCmdKey", new Message(), Keys.PageUp);
                 paged = dp.ZoomingRatio;
             });
 
-            Assert.True(area > 1.2f, area.ToString());
+            Assert.NotEqual(Math.Floor(fits), Math.Round(fits, 2));
+            Assert.Equal(fits, area, 3);
             Assert.Equal(area * 1.2f, paged, 3);
         }
 

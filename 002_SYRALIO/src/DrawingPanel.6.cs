@@ -34,8 +34,8 @@ namespace SYRALIO {
 							// The centre is in screen coordinates, because start and end were
 							// converted back with ConvertToUcs.
 							Point ptCenter=new Point(rect.Left+rect.Width/2,rect.Top+rect.Height/2);
-							Single fRatioX=this.Width/rect.Width;
-							Single fRatioY=this.Height/rect.Height;
+							Single fRatioX=(Single)this.Width/rect.Width;
+							Single fRatioY=(Single)this.Height/rect.Height;
 							// The smaller ratio is used so the whole rectangle fits on both axes.
 							// For a 800x600 panel and a 200x100 rectangle the ratios are 4 and 6,
 							// so 4 is used.
@@ -91,8 +91,8 @@ namespace SYRALIO {
 								m_RectRubberBand.Erase();
 								m_AreaZoomBuffer.Clear();
 								Point ptCenter=new Point(rect.Left+rect.Width/2,rect.Top+rect.Height/2);
-								Single fRatioX=this.Width/rect.Width;
-								Single fRatioY=this.Height/rect.Height;
+								Single fRatioX=(Single)this.Width/rect.Width;
+								Single fRatioY=(Single)this.Height/rect.Height;
 								Single fRatio=fRatioX;
 								if (fRatioY<fRatioX) fRatio=fRatioY;
 								this.Zoom(ptCenter,fRatio);

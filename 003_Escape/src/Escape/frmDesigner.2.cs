@@ -667,7 +667,9 @@ namespace Escape
                         #endregion
                 }
 
-                SetCommandStatus();
+                //ﾚｲﾔは選んだﾎﾞﾀﾝに合わせ、作図は形を選ぶまで止める（ﾒﾆｭｰを選ばずに閉じても前のﾎﾞﾀﾝで描かない）
+                SetLayer();
+                dp.Mode = ModeEnum.None;
             }
             catch (Exception ex)
             {
