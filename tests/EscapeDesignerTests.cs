@@ -165,6 +165,85 @@ namespace Tests
         }
 
         [Fact]
+        public void Undo_AfterOpeningAJobWithAnImage_KeepsTheImage()
+        {
+            string bmp = Path.Combine(TestEnvironment.Home, "trace" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (var b = new Bitmap(200, 100)) b.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
+            string file = Path.Combine(TestEnvironment.Home, "img" + Guid.NewGuid().ToString("N") + ".esc");
+            string kept = null;
+            bool shown = false;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                // 使っているうちの削除・元に戻すが JobInfo に残した古い値 ("||||") ごと保存した、下絵と床のある物件
+                var esc = TestEnvironment.Field<Esc>(frm, "m_Esc");
+                esc.PlanImageFile[0] = bmp;
+                dp.JobInfo.Set("PlanImageFile", "||||");
+                int i = dp.Polygons.Add(new[] { new PointF(0, 0), new PointF(3640, 0), new PointF(3640, 2730), new PointF(0, 2730) });
+                dp.Polygons[i].Layer = "Floor1";
+                TestEnvironment.Invoke(frm, "SaveData", file);
+                TestEnvironment.Invoke(frm, "LoadData", file);
+
+                // 開いてから床を1つ削除して元に戻す
+                TestEnvironment.Field<RadioButton>(frm, "rdoFloor").PerformClick();
+                EscapeDesigner.Press(frm, "btnDelete");
+                EscapeDesigner.Click(dp, 1820, 0);
+                EscapeDesigner.Press(frm, "mnuUndo");
+                kept = esc.PlanImageFile[0];
+                shown = dp.ImageData != null;
+            });
+            File.Delete(bmp);
+            File.Delete(file);
+
+            Assert.EndsWith(Path.GetFileName(bmp), kept);
+            Assert.True(shown);
+        }
+
+        [Fact]
+        public void ImageDelete_UndoRedoUndo_ShowsTheImageAgain()
+        {
+            string bmp = Path.Combine(TestEnvironment.Home, "trace" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (var b = new Bitmap(200, 100)) b.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
+            bool redone = true, undone = false;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                TestEnvironment.Field<Esc>(frm, "m_Esc").PlanImageFile[0] = bmp;
+                TestEnvironment.Invoke(frm, "tab_SelectedIndexChanged", frm, EventArgs.Empty);
+                EscapeDesigner.Press(frm, "mnuDeleteImage");
+                EscapeDesigner.Press(frm, "mnuUndo");
+                EscapeDesigner.Press(frm, "mnuRedo");
+                redone = dp.ImageData != null;
+                EscapeDesigner.Press(frm, "mnuUndo");
+                undone = dp.ImageData != null;
+            });
+            File.Delete(bmp);
+
+            Assert.False(redone);
+            Assert.True(undone);
+        }
+
+        [Fact]
+        public void SaveThenLoad_AnImageOnlyOn2F_ReopensOn2F()
+        {
+            string bmp = Path.Combine(TestEnvironment.Home, "trace" + Guid.NewGuid().ToString("N") + ".bmp");
+            using (var b = new Bitmap(200, 100)) b.Save(bmp, System.Drawing.Imaging.ImageFormat.Bmp);
+            string file = Path.Combine(TestEnvironment.Home, "img" + Guid.NewGuid().ToString("N") + ".esc");
+            string[] files = null;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                var esc = TestEnvironment.Field<Esc>(frm, "m_Esc");
+                esc.PlanImageFile[1] = bmp;
+                TestEnvironment.Invoke(frm, "SaveData", file);
+                TestEnvironment.Invoke(frm, "LoadData", file);
+                files = esc.PlanImageFile.ToArray();
+            });
+            File.Delete(bmp);
+            File.Delete(file);
+
+            Assert.Equal(string.Empty, files[0]);
+            Assert.EndsWith(Path.GetFileName(bmp), files[1]);
+        }
+
+        [Fact]
         public void LayerCheckBoxes_HideTheLayerAndShowTheUpperFloorWallsOnlyWhenAsked()
         {
             bool outline = true, baseLine = false, upperHidden = true, upperShown = false;

@@ -4975,17 +4975,18 @@ namespace Escape
                         float initHtPx = Convert.ToSingle(drArray[i]["F_InitHeightPx"]);
 
 
-                        // Rows fill the slots in F_Order order from index 0. More than five plan
-                        // rows or four elevation rows would overrun the arrays.
-                        m_PlanImageFile[i] = fn;
-                        m_PlanImageOrigin[i] = new PointF(ox, oy);
-                        m_PlanImageSize[i] = new Size((int)w, (int)h);
-                        m_PlanImageDensity[i] = density;
-                        m_PlanInitialDpRatio[i] = ratio;
-                        m_PlanInitialDpSize[i] = new SizeF(dpWidth, dpHeight);
-                        m_PlanInitialOrigin[i] = new PointF(initOx, initOy);
-                        m_PlanInitialOriginPx[i] = new Point((int)initOxPx, (int)initOyPx);
-                        m_PlanInitialSizePx[i] = new Size((int)initWdPx, (int)initHtPx);
+                        // Each row goes to the slot its F_Order names (floors without an image
+                        // have no row).
+                        int n = Convert.ToInt32(drArray[i]["F_Order"]);
+                        m_PlanImageFile[n] = fn;
+                        m_PlanImageOrigin[n] = new PointF(ox, oy);
+                        m_PlanImageSize[n] = new Size((int)w, (int)h);
+                        m_PlanImageDensity[n] = density;
+                        m_PlanInitialDpRatio[n] = ratio;
+                        m_PlanInitialDpSize[n] = new SizeF(dpWidth, dpHeight);
+                        m_PlanInitialOrigin[n] = new PointF(initOx, initOy);
+                        m_PlanInitialOriginPx[n] = new Point((int)initOxPx, (int)initOyPx);
+                        m_PlanInitialSizePx[n] = new Size((int)initWdPx, (int)initHtPx);
                     }
 
                     // 立面
@@ -5010,15 +5011,16 @@ namespace Escape
                         float initWdPx = Convert.ToSingle(drArray[i]["F_InitWidthPx"]);
                         float initHtPx = Convert.ToSingle(drArray[i]["F_InitHeightPx"]);
 
-                        m_ElvImageFile[i] = fn;
-                        m_ElvImageOrigin[i] = new PointF(ox, oy);
-                        m_ElvImageSize[i] = new Size((int)w, (int)h);
-                        m_ElvImageDensity[i] = density;
-                        m_ElvInitialDpRatio[i] = ratio;
-                        m_ElvInitialDpSize[i] = new SizeF(dpWidth, dpHeight);
-                        m_ElvInitialOrigin[i] = new PointF(initOx, initOy);
-                        m_ElvInitialOriginPx[i] = new Point((int)initOxPx, (int)initOyPx);
-                        m_ElvInitialSizePx[i] = new Size((int)initWdPx, (int)initHtPx);
+                        int n = Convert.ToInt32(drArray[i]["F_Order"]);
+                        m_ElvImageFile[n] = fn;
+                        m_ElvImageOrigin[n] = new PointF(ox, oy);
+                        m_ElvImageSize[n] = new Size((int)w, (int)h);
+                        m_ElvImageDensity[n] = density;
+                        m_ElvInitialDpRatio[n] = ratio;
+                        m_ElvInitialDpSize[n] = new SizeF(dpWidth, dpHeight);
+                        m_ElvInitialOrigin[n] = new PointF(initOx, initOy);
+                        m_ElvInitialOriginPx[n] = new Point((int)initOxPx, (int)initOyPx);
+                        m_ElvInitialSizePx[n] = new Size((int)initWdPx, (int)initHtPx);
                     }
                 }
 

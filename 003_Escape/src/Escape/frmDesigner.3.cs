@@ -301,10 +301,10 @@ namespace Escape
 				if (dp.JobInfo.ContainsKey(nameof(Esc.PlanImageOrigin))) m_Esc.PlanImageOrigin = Esc.StringToPointfArray(dp.JobInfo[nameof(Esc.PlanImageOrigin)].ToString());
 				if (dp.JobInfo.ContainsKey(nameof(Esc.PlanImageSize))) m_Esc.PlanImageSize = Esc.StringToSizeArray(dp.JobInfo[nameof(Esc.PlanImageSize)].ToString());
 				if (dp.JobInfo.ContainsKey(nameof(Esc.PlanImageDensity))) m_Esc.PlanImageDensity = Esc.StringToSingleArray(dp.JobInfo[nameof(Esc.PlanImageDensity)].ToString());
-				// The image is reloaded only when one was loaded before and the undo left the
-				// panel without one. idx is the selected tab, so the image arrays must hold an
+				// The image is reloaded whenever the undo left the panel without one, also after
+				// a redo that removed it. idx is the selected tab, so the image arrays must hold an
 				// entry for every tab.
-				if (m_Image != null && dp.ImageData == null)
+				if (dp.ImageData == null)
 				{
 					int idx = tab.SelectedIndex;
 					m_Image = Esc.GetImageFromFile(m_Esc.PlanImageFile[idx]);
@@ -337,9 +337,8 @@ namespace Escape
 				if (dp.JobInfo.ContainsKey(nameof(Esc.PlanImageOrigin))) m_Esc.PlanImageOrigin = Esc.StringToPointfArray(dp.JobInfo[nameof(Esc.PlanImageOrigin)].ToString());
 				if (dp.JobInfo.ContainsKey(nameof(Esc.PlanImageSize))) m_Esc.PlanImageSize = Esc.StringToSizeArray(dp.JobInfo[nameof(Esc.PlanImageSize)].ToString());
 				if (dp.JobInfo.ContainsKey(nameof(Esc.PlanImageDensity))) m_Esc.PlanImageDensity = Esc.StringToSingleArray(dp.JobInfo[nameof(Esc.PlanImageDensity)].ToString());
-				// As in undo, the current floor's image is restored only when one was loaded
-				// before and the panel has lost it.
-				if (m_Image != null && dp.ImageData == null)
+				// As in undo, the current floor's image is restored whenever the panel has lost it.
+				if (dp.ImageData == null)
 				{
 					int idx = tab.SelectedIndex;
 					m_Image = Esc.GetImageFromFile(m_Esc.PlanImageFile[idx]);

@@ -467,12 +467,15 @@ namespace Escape
 					m_Esc.DirectionAngle=f.DirectionAngle;
 
 					DrawingPanel dpDirection;
-					// The direction mark panel is looked up by name so that a second confirm does
-					// not add a duplicate control to dp.
+					// The direction mark panel is looked up by name so that a second confirm
+					// replaces it in its place instead of adding a duplicate control to dp.
 					Control[] ctrs=dp.Controls.Find("dpDirection",true);
 					if(ctrs.Length!=0)
 					{
 						dpDirection=m_Esc.GetDirectionMark(new Size(120,120),PointF.Empty,100,m_Esc.DirectionAngle,new Font("ＭＳ ゴシック",9),"");
+						dpDirection.Location=ctrs[0].Location;
+						RemoveDirectionMark();
+						dp.Controls.Add(dpDirection);
 					}
 					else
 					{

@@ -437,6 +437,8 @@ namespace Escape
             for (int i = 0; i < m_Esc.ElvImageFile.Length; i++) m_Esc.ElvImageFile[i] = string.Empty;
             string info = Path.Combine(folder, "ImageInfo.xml");
             if (File.Exists(info)) m_Esc.ReadImageInfo(info);
+            //JobInfo の PlanImage* は保存前の削除・元に戻すの時の値なので、次の元に戻すに持ち越さない
+            foreach (string key in new[] { nameof(Esc.PlanImageFile), nameof(Esc.PlanImageOrigin), nameof(Esc.PlanImageSize), nameof(Esc.PlanImageDensity) }) dp.JobInfo.Remove(key);
 
             //物件情報（物件情報画面が JobInfo に書いた値）
             HashtableEx ji = dp.JobInfo;
@@ -468,7 +470,7 @@ namespace Escape
             if (ji.ContainsKey("FloorHeight")) m_Esc.FloorHeight = Esc.StringToSingleArray(ji["FloorHeight"].ToString());
             if (ji.ContainsKey("CeilingHeight")) m_Esc.CeilingHeight = Esc.StringToSingleArray(ji["CeilingHeight"].ToString());
             if (ji.ContainsKey("FloorArea")) m_Esc.FloorArea = Esc.StringToSingleArray(ji["FloorArea"].ToString());
-            if (ji.ContainsKey("DirectionAngle")) m_Esc.DirectionAngle = Convert.ToSingle(ji["DirectionAngle"]);
+            m_Esc.DirectionAngle = ji.ContainsKey("DirectionAngle") ? Convert.ToSingle(ji["DirectionAngle"]) : 0f;
 
             //方位ﾏｰｸ（方位が入力された物件だけ）
             RemoveDirectionMark();
@@ -488,8 +490,8 @@ namespace Escape
             m_Urm.ClearUndoStack();
             m_Urm.ClearRedoStack();
 
-            //現在の階の下絵とﾚｲﾔを設定する
-            m_ImageOriginChanged = false;
+            //現在の階の下絵とﾚｲﾔを設定する（調整・全体移動した下絵は保存した位置に置く）
+            m_ImageOriginChanged = Enumerable.Range(0, m_Esc.PlanImageFile.Length).Any(i => m_Esc.PlanImageFile[i] != string.Empty && m_Esc.PlanImageOrigin[i] != m_Esc.PlanInitialOrigin[i]);
             tab_SelectedIndexChanged(this, EventArgs.Empty);
 
             dp.Changed = false;
