@@ -347,9 +347,9 @@ namespace SYRALIO
 
                 if (m_HighLight)
                 {
-                    // Saves colour and width only when both differ from the highlight values,
+                    // Saves colour and width unless both already equal the highlight values,
                     // which keeps the saved look when highlight is set twice.
-                    if (m_Color != m_HighLightColor &&
+                    if (m_Color != m_HighLightColor ||
                         m_Width != m_HighLightWidth)
                     {
                         m_OriginalColor = m_Color;
