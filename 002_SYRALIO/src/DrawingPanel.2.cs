@@ -49,9 +49,10 @@ namespace SYRALIO
                 // its message.
                 string path = Path.GetDirectoryName(files[0]);
                 // Update mode creates tmp.zip if it is absent and adds to it if it is present. Any
-                // tmp.zip left in that folder therefore has its old entries carried into the
-                // result.
+                // tmp.zip left in that folder is removed first so that no old entries are carried
+                // into the result.
                 string zipFile = path + @"\tmp.zip";
+                if (File.Exists(zipFile)) File.Delete(zipFile);
                 for (int i = 0; i < files.Length; i++)
                 {
                     string fname = Path.GetFileName(files[i]);
@@ -115,9 +116,16 @@ namespace SYRALIO
                     path = Path.GetDirectoryName(extractFile);
                 }
                 // ExtractToDirectory throws if an entry's file already exists, so a stale copy is
-                // removed first. Other entries are not cleared, and a clash with any of them still
-                // throws.
+                // removed first. Copies of the archive's top-level entries are cleared as well.
                 if (File.Exists(extractFile)) File.Delete(extractFile);
+                using (ZipArchive archive = ZipFile.Open(fileName, ZipArchiveMode.Read, Encoding.GetEncoding("shift_jis")))
+                {
+                    foreach (ZipArchiveEntry entry in archive.Entries)
+                    {
+                        string target = Path.Combine(path, entry.Name);
+                        if (entry.Name.Length > 0 && entry.FullName == entry.Name && File.Exists(target)) File.Delete(target);
+                    }
+                }
                 ZipFile.ExtractToDirectory(fileName, path, Encoding.GetEncoding("shift_jis"));
                 // If the archive has no entry with that name, nothing is loaded and no error is
                 // raised. The false argument is passed on to Load unchanged.
