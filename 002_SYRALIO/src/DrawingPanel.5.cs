@@ -84,9 +84,12 @@ namespace SYRALIO
 					}
 					// Storing the current mouse position makes each later move apply only the
 					// change since the previous event; without it the deltas would pile up and the
-					// edge would run away from the cursor.
-					m_Point.X = e.X;
-					m_Point.Y = e.Y;
+					// edge would run away from the cursor. A left or top edge moves the control with
+					// the mouse, so the local coordinate stays near the grab point and is kept.
+					if (m_MousePos != "Left" && m_MousePos != "LeftTop" && m_MousePos != "LeftBottom")
+						m_Point.X = e.X;
+					if (m_MousePos != "Top" && m_MousePos != "LeftTop" && m_MousePos != "RightTop")
+						m_Point.Y = e.Y;
 					return;
 				}
 			}
