@@ -1079,7 +1079,9 @@ namespace SYRALIO
         /// </summary>
         private PointF[] GetStringCorners(StringObject str, Graphics g)
         {
-            SizeF size = g.MeasureString(str.Text, GetDrawingFont(str.Font));
+            Font font = GetDrawingFont(str.Font);
+            SizeF size = g.MeasureString(str.Text, font);
+            if (font != str.Font) font.Dispose();
             Point p = ConvertToUcs(str.LeftTop);
             PointF[] corners = new PointF[] {
                 new PointF(0, 0), new PointF(size.Width, 0), new PointF(size.Width, size.Height), new PointF(0, size.Height) };

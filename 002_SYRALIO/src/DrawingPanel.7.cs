@@ -57,6 +57,7 @@ namespace SYRALIO
                 g.RotateTransform(m_GuideStrings[i].Angle);
                 g.DrawString(text, font, brush, 0, 0);
                 g.ResetTransform();
+                if (font != m_GuideStrings[i].Font) font.Dispose();
             }
             brush.Dispose();
         }
@@ -146,7 +147,7 @@ namespace SYRALIO
                 // pixels past their reference point.
                 if (textLocation == DimTextLocationEnum.Below) textLocationInDrawingSystem = new Point(textLocationInDrawing.X - size.Width / 2, textLocationInDrawing.Y + size.Height / 5);
                 else if (textLocation == DimTextLocationEnum.Left) textLocationInDrawingSystem = new Point(dimStart.X - size.Width, textLocationInDrawing.Y - size.Height);
-                else if (textLocation == DimTextLocationEnum.Right) textLocationInDrawingSystem = new Point(dimStart.X + 2, textLocationInDrawing.Y - size.Height);
+                else if (textLocation == DimTextLocationEnum.Right) textLocationInDrawingSystem = new Point(dimEnd.X + 2, textLocationInDrawing.Y - size.Height);
                 else if (textLocation == DimTextLocationEnum.BelowLeft) textLocationInDrawingSystem = new Point(dimStart.X - size.Width, textLocationInDrawing.Y + size.Height / 5);
                 else if (textLocation == DimTextLocationEnum.BelowRight) textLocationInDrawingSystem = new Point(dimEnd.X + 2, textLocationInDrawing.Y + size.Height / 5);
                 // Middle_Center centres the text on the dimension line; InOutside keeps it centred
@@ -158,6 +159,7 @@ namespace SYRALIO
                 g.DrawLine(pen, dimStart, extStart);
                 g.DrawLine(pen, dimEnd, extEnd);
                 g.DrawString(text, font, brush, textLocationInDrawingSystem);
+                if (font != m_Dimensions[i].Font) font.Dispose();
 
                 if (m_Dimensions[i].StartShape == LineEndShapeEnum.Circle)
                 {
@@ -281,6 +283,7 @@ namespace SYRALIO
                         PointF rc = (PointF)ConvertToUcs(strObject.LeftTop);
                         g.DrawString(strObject.Text, font, brush, rc);
                     }
+                    if (font != m_Tables[j].HeaderFont) font.Dispose();
 
                     Strings texts = m_Tables[j].GetTexts(i);
                     font = m_Tables[j].Font;
@@ -303,6 +306,7 @@ namespace SYRALIO
                         g.DrawString(strObject.Text, font, brush, rc);
                     }
                     if (m_Tables[j].CellColor != null) ((SolidBrush)brush).Color = m_Tables[j].TextColor;
+                    if (font != m_Tables[j].Font) font.Dispose();
 
                     for (int v = 0; v < m_Tables[j].AddedTables.Count; v++)
                     {
@@ -345,9 +349,13 @@ namespace SYRALIO
                             PointF rc = (PointF)ConvertToUcs(strObject.LeftTop);
                             g.DrawString(strObject.Text, font, brush, rc);
                         }
+                        if (font != addedTable.Font) font.Dispose();
                     }
                 }
             }
+            pen1.Dispose();
+            pen2.Dispose();
+            brush.Dispose();
         }
 
         /// <summary>
