@@ -71,8 +71,19 @@ namespace SYRALIO
                             PointF[] r = new PointF[n / 2];
                             int fc = 0, rc = 0;
                             // The loop visits each pair of neighbouring segments, so a
-                            // single-segment polyline never enters it. Its f and r arrays then
-                            // stay at default (0,0) points.
+                            // single-segment polyline never enters it. Its f and r arrays are
+                            // filled with the four offset corners of that segment instead.
+                            if (lines.Length == 1)
+                            {
+                                float t = m_Polylines[i].Thickness;
+                                LineObject line = lines[0];
+                                float angle = line.GetAngle(line.Start);
+                                float length = line.GetLength();
+                                f[0] = GetRotatedPoint(new PointF(line.Sx, line.Sy + t / 2f), line.Start, angle);
+                                f[1] = GetRotatedPoint(new PointF(line.Sx + length, line.Sy + t / 2f), line.Start, angle);
+                                r[0] = GetRotatedPoint(new PointF(line.Sx, line.Sy - t / 2f), line.Start, angle);
+                                r[1] = GetRotatedPoint(new PointF(line.Sx + length, line.Sy - t / 2f), line.Start, angle);
+                            }
                             for (int j = 0; j < lines.Length - 1; j++)
                             {
                                 float t = m_Polylines[i].Thickness;
@@ -711,6 +722,7 @@ namespace SYRALIO
                         g.TranslateTransform(p.X, p.Y);
                         g.RotateTransform(m_Strings[i].Angle);
                         g.DrawString(s, font, sb, 0, 0);
+                        if (font != m_Strings[i].Font) font.Dispose();
                         g.ResetTransform();
                     }
                 }
