@@ -792,10 +792,10 @@ namespace SYRALIO
 
                 if (m_HighLight)
                 {
-                    // Saves the current look only when both colour and width differ from the
+                    // Saves the current look unless both colour and width already equal the
                     // highlight values. Turning highlight on twice therefore does not overwrite
                     // the saved look with the highlight look.
-                    if (m_Color != m_HighLightColor &&
+                    if (m_Color != m_HighLightColor ||
                         m_Width != m_HighLightWidth)
                     {
                         m_OriginalColor = m_Color;
@@ -974,6 +974,7 @@ namespace SYRALIO
             line.Points = (PointF[])m_Points.Clone();
             // These setters raise events only on the new object, which has no listeners yet.
             line.RealWidth = m_RealWidth;
+            line.Style = m_Style;
             line.Tag = m_Tag;
             line.Thickness = m_Thickness;
             line.IsFill = m_IsFill;
