@@ -1479,6 +1479,7 @@ namespace SYRALIO
 
                 if (m_ColVisible != null)
                 {
+                    if (dt == m_DataTable) dt = m_DataTable.Copy();
                     List<bool> vlist = new List<bool>();
                     List<string> flist = new List<string>();
                     // Columns are visited from last to first. Removing a column then only shifts
@@ -1653,12 +1654,12 @@ namespace SYRALIO
                         // This is the same format that CreateDataTable writes.
                         string[] caption = m_DataTable.Columns[col].Caption.Split('|');
                         // When a caption has fewer parts than there are header rows, the row
-                        // repeats the part before it. For example, "Name" with 2 header rows fills
+                        // repeats the last part. For example, "Name" with 2 header rows fills
                         // both rows with "Name".
                         if (caption.Length > row)
                             m_HeaderText[row, col] = caption[row];
                         else
-                            m_HeaderText[row, col] = caption[row - 1];
+                            m_HeaderText[row, col] = caption[caption.Length - 1];
                     }
                 }
 
@@ -1747,7 +1748,7 @@ namespace SYRALIO
                             leftTop = new PointF(leftTop.X + x, leftTop.Y);
                         }
 
-                        float y = leftTop.Y;
+                        float y = m_NofHeader * m_HeaderHeight;
                         // A child table's height is taken from the parent's rows per part.
                         for (int i = 0; i < m_ParentTable.NofDividedRow; i++)
                         {
@@ -1834,7 +1835,7 @@ namespace SYRALIO
                             leftTop = new PointF(leftTop.X + x, leftTop.Y);
                         }
 
-                        float y = leftTop.Y;
+                        float y = m_NofHeader * m_HeaderHeight;
                         for (int i = 0; i < m_ParentTable.NofDividedRow; i++)
                         {
                             y += m_RowHeight;
@@ -2675,10 +2676,10 @@ namespace SYRALIO
                 Array.Copy(m_CellColor, ncp.CellColor, m_CellColor.Length);
             }
 
-            ncp.HeaderTextSize = m_HeaderTextSize;
-            ncp.TextSize = m_TextSize;
-            ncp.HeaderFont = m_HeaderFont;
-            ncp.Font = m_Font;
+            ncp.m_HeaderTextSize = m_HeaderTextSize;
+            ncp.m_TextSize = m_TextSize;
+            ncp.m_HeaderFont = m_HeaderFont;
+            ncp.m_Font = m_Font;
 
             // Info is cloned so that later changes to one table's info do not appear in the other.
             ncp.Info = m_Info.Clone();
