@@ -3390,9 +3390,8 @@ namespace Escape
                 float clFixt = 0f;
                 float htFixt = 0f;
                 string direction = GetWallDirection(dp, wall);
-                // Unlike CalcWall, this fallback reads Direction without checking that the key
-                // exists.
-                if (direction == string.Empty) direction = wall.Info["Direction"].ToString();
+                // As in CalcWall, this fallback reads Direction only when the key exists.
+                if (direction == string.Empty && wall.Info.ContainsKey("Direction")) direction = wall.Info["Direction"].ToString();
                 string[] coefs = GetDirectionCoef(direction);
                 if (Information.IsNumeric(coefs[0]) && Information.IsNumeric(coefs[1]))
                 {
@@ -3528,7 +3527,7 @@ namespace Escape
                 if (!isShade)
                 {
                     string direction = GetWallDirection(dp, footing);
-                    if (direction == string.Empty) direction = footing.Info["Direction"].ToString();
+                    if (direction == string.Empty && footing.Info.ContainsKey("Direction")) direction = footing.Info["Direction"].ToString();
 
                     string[] coefs = GetDirectionCoef(direction);
                     if (Information.IsNumeric(coefs[0]) && Information.IsNumeric(coefs[1]))
@@ -4003,7 +4002,7 @@ namespace Escape
                 if (HasPentHouse) stories++;
                 for(int i = 0; i < stories + 1;i++)
                 {
-                    if (floor == 0 || floor == i + 1)
+                    if ((floor == 0 && i == 0) || floor == i + 1)
                     {
                         for (int j = 0; j < dp.Polygons.Count; j++)
                         {
@@ -6622,9 +6621,9 @@ namespace Escape
             {
                 int wkDec = -decimals;
                 // With negative decimals the value is scaled down by 10^-decimals and rounded to
-                // (-decimals - 1) places. For example, 1234.5 with -2 gives 12.345 → 12.3 → 1230.
+                // a whole number. For example, 1234.5 with -2 gives 12.345 → 12 → 1200.
                 decimal wkValue = value / (decimal)(Math.Pow(10, wkDec));
-                return Math.Round(wkValue, wkDec - 1, MidpointRounding.AwayFromZero) * (decimal)(Math.Pow(10, wkDec));
+                return Math.Round(wkValue, 0, MidpointRounding.AwayFromZero) * (decimal)(Math.Pow(10, wkDec));
             }
         }
 
@@ -6646,7 +6645,7 @@ namespace Escape
                 // The float is routed through decimal so that the midpoint rounding acts on
                 // decimal digits.
                 decimal wkValue = (decimal)value / (decimal)(Math.Pow(10, wkDec));
-                return (float)(Math.Round(wkValue, wkDec - 1, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(10, wkDec));
+                return (float)(Math.Round(wkValue, 0, MidpointRounding.AwayFromZero) * (decimal)Math.Pow(10, wkDec));
             }
         }
 
