@@ -187,7 +187,7 @@ namespace Escape
           float eta01 = 0;
           float.TryParse(sheet.Cell(rowIndex, 22).Value.ToString(), out eta01);
           float eta02 = 0;
-          float.TryParse(sheet.Cell(rowIndex, 22).Value.ToString(), out eta01);
+          float.TryParse(sheet.Cell(rowIndex, 22).Value.ToString(), out eta02);
           float eta10 = 0;
           float.TryParse(sheet.Cell(rowIndex, 23).Value.ToString(), out eta10);
           float eta11 = 0;
