@@ -234,11 +234,11 @@ public class Fixture
             {
                 // Everything after the hyphen must be numeric as a whole. "AB-12-3" yields nothing
                 // because "12-3" is not a number.
-                if (Information.IsNumeric(m_Name.Substring(i + 1)))
+                if (Information.IsNumeric(m_Name.Substring(i + 1)) && int.TryParse(m_Name.Substring(i + 1), out int number))
                 {
                     // "000" pads to at least three digits without cutting longer ones, so "AB-7"
                     // gives "007" and "AB-1234" gives "1234".
-                    return System.Convert.ToInt32(m_Name.Substring(i + 1)).ToString("000");
+                    return number.ToString("000");
                 }
             }
 
