@@ -628,9 +628,8 @@ namespace Escape
                 this.m_Drawing.AddLine(layer, lineType, pt1, pt2);
 
                 string[] layers = { "Floor1", "Earth" };
-                // Above floor 1, the lookup covers only roof and ceiling layers 2 to 4, whatever
-                // the current floor is.
-                if (m_Floor > 1) layers = new string[] { "Roof2", "Roof3", "Roof4", "Ceiling2", "Ceiling3", "Ceiling4" };
+                // Above floor 1, the lookup covers the roof and ceiling layers of the current floor.
+                if (m_Floor > 1) layers = new string[] { "Roof" + m_Floor.ToString(), "Ceiling" + m_Floor.ToString() };
                 // Rows are listed in ordinal-culture string order of the names, not in drawing
                 // order. The list passed in is sorted in place.
                 lstFloor.Sort();
