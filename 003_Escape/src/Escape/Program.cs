@@ -16,6 +16,7 @@ namespace Escape
             Esc esc = null;
             frmLicenseKey frm = null;
             frmDesigner designer = null;
+            System.Threading.Mutex hMutex = null;
 
             try
             {
@@ -26,7 +27,7 @@ namespace Escape
                 // provide by default.
                 System.Text.Encoding.RegisterProvider(System.Text.CodePagesEncodingProvider.Instance);
                 //  ミューテックスの初期化
-                System.Threading.Mutex hMutex = new System.Threading.Mutex(false, Application.ProductName);
+                hMutex = new System.Threading.Mutex(false, Application.ProductName);
                 //  Programの起動
                 if (hMutex.WaitOne(0, false) == false)
                 {
@@ -133,6 +134,7 @@ namespace Escape
                 if (esc != null) esc.Dispose();
                 //  GarbageCollectionの実行
                 System.GC.Collect();
+                System.GC.KeepAlive(hMutex);
             }
         }
     }
