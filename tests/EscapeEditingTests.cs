@@ -52,6 +52,29 @@ namespace Tests
         }
 
         [Fact]
+        public void BaseLineMove_TwiceAfterARedo_KeepsTheUndoHistory()
+        {
+            float undoneX = float.NaN;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                dp.BaseLines.Add(new LineObject(new PointF(1820, 0), new PointF(1820, 9100)) { Layer = LayerEnum.BaseLine.ToString() });
+                EscapeDesigner.Press(frm, "btnMove");
+                EscapeDesigner.Click(dp, 1820, 4550);
+                EscapeDesigner.Press(frm, "mnuUndo");
+                EscapeDesigner.Press(frm, "mnuRedo");
+                // やり直しの後の2回の移動は、元に戻すで1回ずつ戻る
+                EscapeDesigner.Press(frm, "btnMove");
+                EscapeDesigner.Click(dp, 2730, 4550);
+                EscapeDesigner.Press(frm, "btnMove");
+                EscapeDesigner.Click(dp, 3640, 4550);
+                EscapeDesigner.Press(frm, "mnuUndo");
+                undoneX = dp.BaseLines[0].Start.X;
+            }, Distance(910, 0));
+
+            Assert.Equal(3640f, undoneX, 1);
+        }
+
+        [Fact]
         public void SubLineCopy_OfABaseLine_AddsASubLineThatMoveThenPicks()
         {
             LineObject[] baseLines = null, subLines = null;

@@ -244,9 +244,9 @@ namespace Escape
 					tab_SelectedIndexChanged(this, EventArgs.Empty);
 					dp.Refresh();
 					// A new edit made after an undo drops the redo stack. A new edit made after a
-					// redo drops the undo stack.
+					// redo also drops the redo stack, keeping the undo history.
 					if (m_Urm.AfterUndo) m_Urm.ClearRedoStack();
-					else if (m_Urm.AfterRedo) m_Urm.ClearUndoStack();
+					else if (m_Urm.AfterRedo) m_Urm.ClearRedoStack();
 				}
 			}
 			catch (Exception ex)

@@ -519,10 +519,9 @@ namespace Escape
 					dp.XGrid=sXNames.Length+1;
 					dp.YGrid=sYNames.Length+1;
 					DrawBaseLine(dXPitch,sXNames,dYPitch,sYNames);
-					// A new edit after Undo makes the redo history stale, and one after Redo makes
-					// the undo history stale, so the matching stack is cleared.
+					// A new edit after Undo or Redo makes the redo history stale, so it is cleared.
 					if(m_Urm.AfterUndo) m_Urm.ClearRedoStack();//UNDOの後はREDOｽﾀｯｸをｸﾘｱｰ
-					else if(m_Urm.AfterRedo) m_Urm.ClearUndoStack();//REDOの後はUNDOｽﾀｯｸをｸﾘｱｰ
+					else if(m_Urm.AfterRedo) m_Urm.ClearRedoStack();//REDOの後もREDOｽﾀｯｸをｸﾘｱｰ
 				}
 			}
 			catch(Exception ex)

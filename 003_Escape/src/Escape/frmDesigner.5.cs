@@ -92,7 +92,7 @@ namespace Escape
                     if (m_Urm.AfterUndo)
                         m_Urm.ClearRedoStack();
                     else if (m_Urm.AfterRedo)
-                        m_Urm.ClearUndoStack();
+                        m_Urm.ClearRedoStack();
                 }
 
             }
@@ -772,7 +772,7 @@ namespace Escape
                                 if (m_Urm.AfterUndo)
                                     m_Urm.ClearRedoStack();
                                 else if (m_Urm.AfterRedo)
-                                    m_Urm.ClearUndoStack();
+                                    m_Urm.ClearRedoStack();
                             }
                         }
 
@@ -817,7 +817,7 @@ namespace Escape
                             if (m_Urm.AfterUndo)
                                 m_Urm.ClearRedoStack();
                             else if (m_Urm.AfterRedo)
-                                m_Urm.ClearUndoStack();
+                                m_Urm.ClearRedoStack();
                         }
                         else
                         {
@@ -880,7 +880,7 @@ namespace Escape
                             if (m_Urm.AfterUndo)
                                 m_Urm.ClearRedoStack();
                             else if (m_Urm.AfterRedo)
-                                m_Urm.ClearUndoStack();
+                                m_Urm.ClearRedoStack();
                         }
                         else
                         {
@@ -900,7 +900,7 @@ namespace Escape
                             if (m_Urm.AfterUndo)
                                 m_Urm.ClearRedoStack();
                             else if (m_Urm.AfterRedo)
-                                m_Urm.ClearUndoStack();
+                                m_Urm.ClearRedoStack();
                         }
 
                         break;

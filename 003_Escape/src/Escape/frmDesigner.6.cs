@@ -109,13 +109,12 @@ namespace Escape
                                 //マウスクリックしたところから適切な長さの線を描く
                                 dp.BaseLines.Add(lo);
 
-                                // A new edit after an undo drops the redo history, and one after a
-                                // redo drops the undo history, so the stacks never replay a branch
-                                // that no longer matches the drawing.
+                                // A new edit after an undo or a redo drops the redo history, so the
+                                // stacks never replay a branch that no longer matches the drawing.
                                 if (m_Urm.AfterUndo)
                                     m_Urm.ClearRedoStack();
                                 else if (m_Urm.AfterRedo)
-                                    m_Urm.ClearUndoStack();
+                                    m_Urm.ClearRedoStack();
 
                             }
                         }
@@ -193,7 +192,7 @@ namespace Escape
                                 if (m_Urm.AfterUndo)
                                     m_Urm.ClearRedoStack();
                                 else if (m_Urm.AfterRedo)
-                                    m_Urm.ClearUndoStack();
+                                    m_Urm.ClearRedoStack();
                             }
                         }
 
@@ -358,7 +357,7 @@ namespace Escape
                         if (m_Urm.AfterUndo)
                             m_Urm.ClearRedoStack();
                         else if (m_Urm.AfterRedo)
-                            m_Urm.ClearUndoStack();
+                            m_Urm.ClearRedoStack();
 
                         break;
                 }
@@ -537,7 +536,7 @@ namespace Escape
                         if (m_Urm.AfterUndo)
                             m_Urm.ClearRedoStack();
                         else if (m_Urm.AfterRedo)
-                            m_Urm.ClearUndoStack();
+                            m_Urm.ClearRedoStack();
                     }
                 }
                 else if (m_Mode == SelectedModeEnum.Roof)
@@ -719,7 +718,7 @@ namespace Escape
                         if (m_Urm.AfterUndo)
                             m_Urm.ClearRedoStack();
                         else if (m_Urm.AfterRedo)
-                            m_Urm.ClearUndoStack();
+                            m_Urm.ClearRedoStack();
 
                         dp.ClearSelectedObject();
 
@@ -780,7 +779,7 @@ namespace Escape
                             if (m_Urm.AfterUndo)
                                 m_Urm.ClearRedoStack();
                             else if (m_Urm.AfterRedo)
-                                m_Urm.ClearUndoStack();
+                                m_Urm.ClearRedoStack();
                         }
                         else
                             e.Cancel = true;
@@ -808,7 +807,7 @@ namespace Escape
                         if (m_Urm.AfterUndo)
                             m_Urm.ClearRedoStack();
                         else if (m_Urm.AfterRedo)
-                            m_Urm.ClearUndoStack();
+                            m_Urm.ClearRedoStack();
 
                         break;
                 }

@@ -51,7 +51,7 @@ namespace Escape
                             if (m_Urm.AfterUndo)
                                 m_Urm.ClearRedoStack();
                             else if (m_Urm.AfterRedo)
-                                m_Urm.ClearUndoStack();
+                                m_Urm.ClearRedoStack();
                         }
                         else
                             e.Cancel = true;
@@ -81,7 +81,7 @@ namespace Escape
                                 if (m_Urm.AfterUndo)
                                     m_Urm.ClearRedoStack();
                                 else if (m_Urm.AfterRedo)
-                                    m_Urm.ClearUndoStack();
+                                    m_Urm.ClearRedoStack();
                             }
                         }
                         else
@@ -117,7 +117,7 @@ namespace Escape
                                 if (m_Urm.AfterUndo)
                                     m_Urm.ClearRedoStack();
                                 else if (m_Urm.AfterRedo)
-                                    m_Urm.ClearUndoStack();
+                                    m_Urm.ClearRedoStack();
 
                             }
                             // Floor copy is a one-shot choice. The flag is reset even when the
@@ -135,7 +135,7 @@ namespace Escape
                             if (m_Urm.AfterUndo)
                                 m_Urm.ClearRedoStack();
                             else if (m_Urm.AfterRedo)
-                                m_Urm.ClearUndoStack();
+                                m_Urm.ClearRedoStack();
                         }
                         break;
                     case SYRALIO.ModeEnum.Stretch:
@@ -156,7 +156,7 @@ namespace Escape
                             if (m_Urm.AfterUndo)
                                 m_Urm.ClearRedoStack();
                             else if (m_Urm.AfterRedo)
-                                m_Urm.ClearUndoStack();
+                                m_Urm.ClearRedoStack();
                         }
                         else
                             e.Cancel = true;

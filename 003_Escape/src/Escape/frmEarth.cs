@@ -527,7 +527,7 @@ namespace Escape
                     if (m_FormDesigner.Urm.AfterUndo)
                         m_FormDesigner.Urm.ClearRedoStack();
                     else if (m_FormDesigner.Urm.AfterRedo)
-                        m_FormDesigner.Urm.ClearUndoStack();
+                        m_FormDesigner.Urm.ClearRedoStack();
                 }
 
                 // With the cancel button shown this button acts as OK and closes; otherwise the

@@ -469,7 +469,7 @@ namespace Escape
                     }
                     else if (m_FormDesigner.Urm.AfterRedo == true)
                     {
-                        m_FormDesigner.Urm.ClearUndoStack();
+                        m_FormDesigner.Urm.ClearRedoStack();
                     }
                 }
                 // Only the dialog form, which shows Cancel, closes itself. Without Cancel the form

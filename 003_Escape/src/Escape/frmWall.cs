@@ -993,7 +993,7 @@ namespace Escape
 					if(m_FormDesigner.Urm.AfterUndo)
 						m_FormDesigner.Urm.ClearRedoStack();
 					else if(m_FormDesigner.Urm.AfterRedo)
-						m_FormDesigner.Urm.ClearUndoStack();
+						m_FormDesigner.Urm.ClearRedoStack();
 				}
 
 				//-----------------------------------------
