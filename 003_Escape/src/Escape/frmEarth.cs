@@ -105,7 +105,10 @@ namespace Escape
                 if (m_Object.Info.ContainsKey("TableInfo"))
                     this.AddRecord(m_Object.Info["TableInfo"].ToString());
                 else
+                {
                     this.AddRecord(string.Empty);
+                    this.txtLevel_TextChanged(this, EventArgs.Empty);
+                }
                 // ｳｨﾝﾄﾞｳのﾀｲﾄﾙ
                 this.Text = Application.ProductName + ":土間床 (Index = " + m_Index.ToString() + ")";
             }
@@ -421,7 +424,8 @@ namespace Escape
             {
                 // Handlers are added in finally so the dialog still responds if the grid setup
                 // fails. Because they are added at load, level changes made by the Object setter
-                // before then do not recompute Ul.
+                // before then do not recompute Ul through the handler; the setter fills Ul itself
+                // for a new table.
                 this.AddHandler();
             }
         }
