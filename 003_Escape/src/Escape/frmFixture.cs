@@ -416,9 +416,10 @@ namespace Escape
 				// list here; type and style only narrow the series list.
 				string filter = "F_Maker = '" + cboMaker.Text.Replace("'", "''") + "' AND F_Series = '" + cboSeries.Text.Replace("'", "''") + "'";
 				this.ShowTable(filter);
-				if (fg.Rows.Count > 0)
+				if (fg.Rows.Count > fg.Rows.Fixed)
 				{
-					fg.Rows[0].Selected = true;
+					fg.Row = fg.Rows.Fixed;
+					fg.Rows[fg.Rows.Fixed].Selected = true;
 				}
 			}
 			catch (Exception ex)
