@@ -511,7 +511,7 @@ namespace Escape
 					if( m_FormDesigner.Urm.AfterUndo )
 						m_FormDesigner.Urm.ClearRedoStack();
 					else if( m_FormDesigner.Urm.AfterRedo )
-						m_FormDesigner.Urm.ClearUndoStack();
+						m_FormDesigner.Urm.ClearRedoStack();
 				}
 
 				// With the cancel button hidden, the dialog stays open after an update so editing
