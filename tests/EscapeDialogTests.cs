@@ -61,6 +61,37 @@ namespace Tests
         }
 
         [Fact]
+        public void GenerateBaseLines_ReversedStartPastTheLastLetterIsRefusedAtOk()
+        {
+            string[] starts = null;
+            bool cancel = false;
+            int warnings = TestEnvironment.RunUi(() =>
+            {
+                using (var dlg = new frmGenerateBaseLines(new Esc()))
+                {
+                    ShowDialog(dlg, () =>
+                    {
+                        // A～Z の26文字に26ｽﾊﾟﾝ (始まりは27番目)、いろは48文字に48ｽﾊﾟﾝを逆順で
+                        TestEnvironment.Field<ComboBox>(dlg, "cboXName").SelectedIndex = 3;
+                        TestEnvironment.Field<TextBox>(dlg, "txtXSpan").Text = "26";
+                        TestEnvironment.Field<CheckBox>(dlg, "chkXReverse").Checked = true;
+                        TestEnvironment.Field<ComboBox>(dlg, "cboYName").SelectedIndex = 4;
+                        TestEnvironment.Field<TextBox>(dlg, "txtYSpan").Text = "48";
+                        TestEnvironment.Field<CheckBox>(dlg, "chkYReverse").Checked = true;
+                        starts = new[] { TestEnvironment.Field<TextBox>(dlg, "txtXStart").Text, TestEnvironment.Field<TextBox>(dlg, "txtYStart").Text };
+                        Press(dlg, "btnOk");
+                        if (dlg.Visible) dlg.Close();
+                    });
+                    cancel = dlg.Cancel;
+                }
+            });
+
+            Assert.Equal(new[] { "-", "-" }, starts);
+            Assert.Equal(1, warnings);
+            Assert.True(cancel);
+        }
+
+        [Fact]
         public void FloorCopy_LeavesOutTheCurrentFloorAndReturnsTheIndexesOfTheFloorList()
         {
             string[] offered = null;

@@ -369,7 +369,7 @@ namespace Escape
                     // Index nX holds letter number nX + 1, so the reversed run ends at A. For
                     // example, 3 spans give D, C, B, A.
                     if (this.chkXReverse.Checked)
-                        this.txtXStart.Text = AA[nX].ToString();
+                        this.txtXStart.Text = (nX >= 0 && nX < AA.Length) ? AA[nX].ToString() : "-";
                     else
                         this.txtXStart.Text = "A";
                     break;
@@ -381,7 +381,7 @@ namespace Escape
                     // Index nX is the (nX + 1)th character, so the reversed run ends on the first
                     // character of the sequence.
                     if (this.chkXReverse.Checked)
-                        this.txtXStart.Text = kana[nX].ToString();
+                        this.txtXStart.Text = (nX >= 0 && nX < kana.Length) ? kana[nX].ToString() : "-";
                     else
                         this.txtXStart.Text = "い";
                     break;
@@ -391,7 +391,7 @@ namespace Escape
                     char[] Kana = s2.ToCharArray();
 
                     if (this.chkXReverse.Checked)
-                        this.txtXStart.Text = Kana[nX].ToString();
+                        this.txtXStart.Text = (nX >= 0 && nX < Kana.Length) ? Kana[nX].ToString() : "-";
                     else
                         this.txtXStart.Text = "イ";
                     break;
@@ -442,7 +442,7 @@ namespace Escape
                     char[] AA = s.ToCharArray();
 
                     if (this.chkYReverse.Checked)
-                        this.txtYStart.Text = AA[nY].ToString();
+                        this.txtYStart.Text = (nY >= 0 && nY < AA.Length) ? AA[nY].ToString() : "-";
                     else
                         this.txtYStart.Text = "A";
                     break;
@@ -452,7 +452,7 @@ namespace Escape
                     char[] kana = s1.ToCharArray();
 
                     if (this.chkYReverse.Checked)
-                        this.txtYStart.Text = kana[nY].ToString();
+                        this.txtYStart.Text = (nY >= 0 && nY < kana.Length) ? kana[nY].ToString() : "-";
                     else
                         this.txtYStart.Text = "い";
                     break;
@@ -462,7 +462,7 @@ namespace Escape
                     char[] Kana = s2.ToCharArray();
 
                     if (this.chkYReverse.Checked)
-                        this.txtYStart.Text = Kana[nY].ToString();
+                        this.txtYStart.Text = (nY >= 0 && nY < Kana.Length) ? Kana[nY].ToString() : "-";
                     else
                         this.txtYStart.Text = "イ";
                     break;
