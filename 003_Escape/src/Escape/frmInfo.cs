@@ -1492,7 +1492,7 @@ namespace Escape {
       for (int i = 0; i < this.m_RoofTable.Rows.Count; i++) {
         System.Data.DataRow dr = this.m_RoofTable.Rows[i];
         string item = dr["F_Item"].ToString(), x = dr["F_X"].ToString(), y = dr["F_Y"].ToString();
-        if (item == "軒出" || item == "屋根勾配") {
+        if (item == "軒出(mm)" || item == "屋根勾配(/10)") {
           //X方向
           if (Microsoft.VisualBasic.Information.IsNumeric(x)) {
             float f = System.Convert.ToSingle(x);
