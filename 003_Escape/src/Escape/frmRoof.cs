@@ -541,12 +541,12 @@ namespace Escape
                 if (m_FormDesigner != null)
                 {
                     m_FormDesigner.DrawRoofInfo(m_Source);
-                    // A new edit after an undo discards the redo stack, and one after a redo
-                    // discards the undo stack.
+                    // A new edit after an undo or a redo discards the redo stack, and the undo
+                    // stack is kept.
                     if (m_FormDesigner.Urm.AfterUndo == true)
                         m_FormDesigner.Urm.ClearRedoStack();
                     else if (m_FormDesigner.Urm.AfterRedo == true)
-                        m_FormDesigner.Urm.ClearUndoStack();
+                        m_FormDesigner.Urm.ClearRedoStack();
                 }
                 // When the Cancel button is hidden, the form stays open after an update so further
                 // edits can be applied.
