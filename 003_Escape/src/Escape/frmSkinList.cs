@@ -351,10 +351,10 @@ namespace Escape
                         
                         float responce = 1f - inp;
                         
-                        // Writing both boxes raises TextChanged again, so this handler re-enters
-                        // for each box before the rows below are updated.
-                        this.txtInsulationRatio.Text = inp.ToString();
-                        this.txtHeatBridgeRatio.Text = responce.ToString();
+                        // Writing a box whose value differs raises TextChanged again, so this
+                        // handler re-enters for that box before the rows below are updated.
+                        this.SetRatioText(this.txtInsulationRatio, inp);
+                        this.SetRatioText(this.txtHeatBridgeRatio, responce);
                     }
                     else
                         return;
@@ -371,8 +371,8 @@ namespace Escape
                         
                         float responce = 1f - inp;
                         
-                        this.txtInsulationRatio.Text = responce.ToString();
-                        this.txtHeatBridgeRatio.Text = inp.ToString();
+                        this.SetRatioText(this.txtInsulationRatio, responce);
+                        this.SetRatioText(this.txtHeatBridgeRatio, inp);
                     }
                     else
                         return;
@@ -395,6 +395,15 @@ namespace Escape
             }
         }
 
+        /// <summary>
+        /// Sets the box only when its value differs, so text being typed is not rewritten.
+        /// </summary>
+        private void SetRatioText(System.Windows.Forms.TextBox txt, float value)
+        {
+            if (!Microsoft.VisualBasic.Information.IsNumeric(txt.Text) || System.Convert.ToSingle(txt.Text) != value)
+                txt.Text = value.ToString();
+        }
+
         private void mnuOpen_Click(object sender, System.EventArgs e)
         {
             try
@@ -414,6 +423,7 @@ namespace Escape
                 if (this.ofd.ShowDialog() == System.Windows.Forms.DialogResult.OK)
                 {
                     this.LoadData(this.ofd.FileName);
+                    this.cboPart_SelectedIndexChanged(this, System.EventArgs.Empty);
                     // The file name is remembered so that Overwrite can reuse it.
                     m_FileName = this.ofd.FileName;
                     m_Changed = false;
@@ -513,7 +523,7 @@ namespace Escape
                             System.Data.DataRow[] rows = m_Esc.MtSkin.Select(filter, order, System.Data.DataViewRowState.CurrentRows);
                             for (int j = 0; j < rows.Length; j++)
                             {
-                                m_Esc.SkinList.ImportRow(rows[j]);
+                                m_Table.ImportRow(rows[j]);
                             }
                         }
                     }
@@ -884,6 +894,7 @@ namespace Escape
                 {
                     this.fg[this.fg.Row, "F_Item"] = frm.Material;
                     this.fg[this.fg.Row, "F_Lambda"] = frm.Value;
+                    this.fg_AfterEdit(this, new C1.Win.FlexGrid.RowColEventArgs(this.fg.Row, 6));
                 }
             }
             catch (System.Exception ex)
@@ -1285,8 +1296,10 @@ namespace Escape
                 xtr.Close();
                 fs.Close();
 
+                System.Data.DataTable loaded = ds.Tables["SkinList"].Copy();
                 m_Table.Clear();
-                m_Table = ds.Tables["SkinList"].Copy();
+                m_Table = loaded;
+                if (!m_IsMaster) m_Esc.SkinList = m_Table;
             }
             catch (System.Exception ex)
             {
