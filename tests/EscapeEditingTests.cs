@@ -345,5 +345,54 @@ namespace Tests
             Assert.Equal(type, walls[0].Info["Type"].ToString());
             Assert.Equal("2850", walls[0].Info["TopLevel"].ToString());
         }
+
+        [Fact]
+        public void WallOpenings_AddedOrDrawnCountInTheExceptAreaAndStayWhenTheLevelChanges()
+        {
+            LineObject[] walls = null;
+            float[] areas = null;
+            EscapeDesigner.Run((frm, dp) =>
+            {
+                var esc = TestEnvironment.Field<Esc>(frm, "m_Esc");
+                esc.SkinList = esc.MtSkin.Copy();
+                // 建具ﾘｽﾄに窓番 AW-1 (1690×1370) のある物件
+                var ds = new System.Data.DataSet("Esc");
+                ds.ReadXmlSchema(Path.GetDirectoryName(new Uri(typeof(Esc).Assembly.CodeBase).LocalPath) + "/FixtureList.xsd");
+                esc.FixtureList = ds.Tables["FixtureList"];
+                esc.FixtureList.Rows.Add("AW-1", 1690f, 1370f, 4.65f, 4.65f, 0.5f, "", false, "", "", "", "01");
+                int i = dp.Polygons.Add(new[] { new PointF(0, 0), new PointF(7280, 0), new PointF(7280, 5460), new PointF(0, 5460) });
+                dp.Polygons[i].Layer = "Outline1";
+                TestEnvironment.Field<RadioButton>(frm, "rdoWall").Checked = true;
+                EscapeDesigner.Press(frm, "btnAdd");
+                EscapeDesigner.Click(dp, 0, 0);
+                EscapeDesigner.Click(dp, 7280, 0);
+                walls = dp.Lines.SearchByLayer("Wall1").ToArray();
+            }, f =>
+            {
+                if (!(f is frmWall wall)) { f.Close(); return; }
+                TestEnvironment.Field<ComboBox>(wall, "cboType").SelectedIndex = 0;
+                TestEnvironment.Field<ComboBox>(wall, "cboDirection").SelectedIndex = 0;
+                var wallDp = TestEnvironment.Field<DrawingPanel>(wall, "dp");
+                var add = TestEnvironment.Field<Button>(wall, "btnAdd");
+                // 窓番を選んだ建具は自動配置、窓番なしの建具は矩形で描く
+                TestEnvironment.Field<ComboBox>(wall, "cboFixtureName").SelectedIndex = 0;
+                add.PerformClick();
+                TestEnvironment.Field<ComboBox>(wall, "cboFixtureName").SelectedIndex = -1;
+                add.PerformClick();
+                EscapeDesigner.Click(wallDp, 4000, 500);
+                EscapeDesigner.Click(wallDp, 5000, 1500);
+                TestEnvironment.Field<TextBox>(wall, "txtTopLevel").Text = "2800";
+                areas = wallDp.Polygons.SearchByLayer(LayerEnum.Fixture.ToString()).Select(p => p.GetArea() / 1000000f)
+                    .Concat(new[] { Convert.ToSingle(TestEnvironment.Field<TextBox>(wall, "txtExceptArea").Text) }).ToArray();
+                TestEnvironment.Field<Button>(wall, "btnUpdate").PerformClick();
+                if (!wall.IsDisposed && wall.Visible) wall.Close();
+            });
+
+            Assert.Equal(3, areas.Length);
+            Assert.Equal(areas[0] + areas[1], areas[2], 3);
+            Assert.Equal(2, walls[0].Opens.Count);
+            Assert.Equal("AW-1", walls[0].Opens[0].Name);
+            Assert.Equal("2800", walls[0].Info["TopLevel"].ToString());
+        }
     }
 }

@@ -627,8 +627,20 @@ namespace Escape
 				//-----------------
 				// 図形の描画
 				//-----------------
+				List<PolygonObject> fixtures = dp.Polygons.SearchByLayer(LayerEnum.Fixture.ToString()).ToList();
 				DrawBaseLine();
 				DrawWall();
+				// The openings on the panel are kept; those rebuilt from m_Object replace nothing.
+				foreach(PolygonObject rebuilt in dp.Polygons.SearchByLayer(LayerEnum.Fixture.ToString()).ToList())
+				{
+					dp.Polygons.Remove(rebuilt);
+					EraseFixtureName(rebuilt);
+				}
+				foreach(PolygonObject fixture in fixtures)
+				{
+					dp.Polygons.Add(fixture);
+					DrawFixtureName(fixture);
+				}
 
 				//-------------------
 				// 日射熱取得量の計算
@@ -1052,6 +1064,12 @@ namespace Escape
 				// The point string links the polygon to its caption; see DrawFixtureName.
 				polygon.Tag = polygon.PointString;
 				dp.Polygons.Add(polygon);
+
+				float exceptArea = 0.0f;
+				if(Information.IsNumeric(txtExceptArea.Text))
+					exceptArea = Convert.ToSingle(txtExceptArea.Text);
+				exceptArea += polygon.GetArea()/1000000.0f;
+				txtExceptArea.Text = exceptArea.ToString("0.000");
 
 				DrawFixtureName(polygon);
 				// The drawn rectangle is replaced by the fixture polygon, so openings exist only
