@@ -1558,9 +1558,9 @@ namespace SYRALIO
                 dr["F_X"] = rx;
                 dr["F_Y"] = ry;
 
-                // Text angle is set to the rotation angle itself rather than added to the current
-                // angle, so any earlier angle on the row is lost.
-                dr["F_Angle"] = angle;
+                // Text angle is increased by the rotation angle, so any earlier angle on the row
+                // is kept.
+                dr["F_Angle"] = Convert.ToSingle(dr["F_Angle"]) + angle;
             }
         }
 
@@ -1776,8 +1776,8 @@ namespace SYRALIO
                     dr["F_X2"] = x2;
 
                     // A vertical mirror swaps PositiveVertical and NegativeVertical. For
-                    // horizontal-side dimensions, it swaps the text location between top and
-                    // bottom.
+                    // horizontal-side dimensions, it swaps the text location between left and
+                    // right.
                     if (side == DimensionSideEnum.PositiveVertical.ToString())
                         dr["F_Side"] = DimensionSideEnum.NegativeVertical.ToString();
                     else if (side == DimensionSideEnum.NegativeVertical.ToString())
@@ -1786,13 +1786,13 @@ namespace SYRALIO
                      || side == DimensionSideEnum.Negative.ToString())
                     {
                         if (textLocation == DimensionTextLocationEnum.TopLeft.ToString())
-                            dr["F_TextLocation"] = DimensionTextLocationEnum.BottomLeft.ToString();
-                        else if (textLocation == DimensionTextLocationEnum.BottomLeft.ToString())
-                            dr["F_TextLocation"] = DimensionTextLocationEnum.TopLeft.ToString();
+                            dr["F_TextLocation"] = DimensionTextLocationEnum.TopRight.ToString();
                         else if (textLocation == DimensionTextLocationEnum.TopRight.ToString())
+                            dr["F_TextLocation"] = DimensionTextLocationEnum.TopLeft.ToString();
+                        else if (textLocation == DimensionTextLocationEnum.BottomLeft.ToString())
                             dr["F_TextLocation"] = DimensionTextLocationEnum.BottomRight.ToString();
                         else if (textLocation == DimensionTextLocationEnum.BottomRight.ToString())
-                            dr["F_TextLocation"] = DimensionTextLocationEnum.TopRight.ToString();
+                            dr["F_TextLocation"] = DimensionTextLocationEnum.BottomLeft.ToString();
                     }
                 }
             }
@@ -1801,10 +1801,13 @@ namespace SYRALIO
         public void CopyInvertLines(Drawing drawing, LineObject line)
         {
             // The mirrored copy is built in a temporary Drawing and then appended, so the
-            // originals stay in place. Only the chosen table is mirrored: rows of every other
-            // table are appended to the caller's drawing unmirrored, doubling them.
+            // originals stay in place. Only the chosen table is copied and mirrored; rows of the
+            // other tables are left as they are.
             Drawing d = new Drawing();
-            d.AddDrawing(drawing);
+            for (int i = 0; i < drawing.LineTable.Rows.Count; i++)
+            {
+                d.LineTable.ImportRow(drawing.LineTable.Rows[i]);
+            }
             d.InvertLines(line);
             // The copies are added to the drawing passed in, not to this instance. Their F_ID
             // values repeat the originals'.
@@ -1814,7 +1817,10 @@ namespace SYRALIO
         public void CopyInvertCircles(Drawing drawing, LineObject line)
         {
             Drawing d = new Drawing();
-            d.AddDrawing(drawing);
+            for (int i = 0; i < drawing.CircleTable.Rows.Count; i++)
+            {
+                d.CircleTable.ImportRow(drawing.CircleTable.Rows[i]);
+            }
             d.InvertCircles(line);
             drawing.AddDrawing(d);
             d.Dispose();
@@ -1822,7 +1828,10 @@ namespace SYRALIO
         public void CopyInvertArcs(Drawing drawing, LineObject line)
         {
             Drawing d = new Drawing();
-            d.AddDrawing(drawing);
+            for (int i = 0; i < drawing.ArcTable.Rows.Count; i++)
+            {
+                d.ArcTable.ImportRow(drawing.ArcTable.Rows[i]);
+            }
             d.InvertArcs(line);
             drawing.AddDrawing(d);
             d.Dispose();
@@ -1830,7 +1839,10 @@ namespace SYRALIO
         public void CopyInvertDimensions(Drawing drawing, LineObject line)
         {
             Drawing d = new Drawing();
-            d.AddDrawing(drawing);
+            for (int i = 0; i < drawing.DimensionTable.Rows.Count; i++)
+            {
+                d.DimensionTable.ImportRow(drawing.DimensionTable.Rows[i]);
+            }
             d.InvertDimensions(line);
             drawing.AddDrawing(d);
             d.Dispose();
