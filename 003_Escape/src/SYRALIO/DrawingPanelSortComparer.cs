@@ -46,7 +46,7 @@ namespace SYRALIO
 			{
 				if (dp1.Area < dp2.Area)
 					result = -1;
-				else
+				else if (dp1.Area > dp2.Area)
 					result = 1;
 			}
 
