@@ -219,6 +219,7 @@ namespace SYRALIO
                 g.DrawLine(pen, p1, p2);
             }
             pen.Dispose();
+            sb.Dispose();
         }
         private void DrawCircles(Graphics g, string[] layer = null)
         {
@@ -467,6 +468,7 @@ namespace SYRALIO
             pen.Dispose();
             cpen.Dispose();
             tpen.Dispose();
+            sb.Dispose();
         }
 
         /// <summary>
@@ -643,6 +645,8 @@ namespace SYRALIO
                 g.DrawLine(pen, p1, p2);
             }
             pen.Dispose();
+            sb.Dispose();
+            cpen.Dispose();
         }
 
         /// <summary>
@@ -681,6 +685,7 @@ namespace SYRALIO
                 g.DrawLine(pen, p1, p2);
             }
             pen.Dispose();
+            cpen.Dispose();
         }
         /// <summary>
         /// 문자열을 그립니다.
