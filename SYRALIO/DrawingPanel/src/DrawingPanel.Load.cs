@@ -160,10 +160,10 @@ namespace SYRALIO
                     //■ データの読込み
                     if (!isApend && ds.Tables.Contains("GridLine"))
                     {
-                         // xm and ym start far below any expected coordinate so the first endpoint
+                         // xMax and yMax start far below any expected coordinate so the first endpoint
                          // always wins. A GridLine table with no rows leaves -99999 as the extent.
-                         float xm = -99999;
-                         float ym = -99999;
+                         float xMax = -99999;
+                         float yMax = -99999;
 
                          // Rows are taken in Index order, so the list order follows the saved
                          // Index and not the order in the file.
@@ -198,15 +198,15 @@ namespace SYRALIO
 
                               // The extent is the largest X and Y over both endpoints. Lines
                               // (0,0)-(100,0) and (0,0)-(0,50) give XMax 100 and YMax 50.
-                              if (s.X > xm) xm = s.X;
-                              if (e.X > xm) xm = e.X;
+                              if (s.X > xMax) xMax = s.X;
+                              if (e.X > xMax) xMax = e.X;
 
-                              if (s.Y > ym) ym = s.Y;
-                              if (e.Y > ym) ym = e.Y;
+                              if (s.Y > yMax) yMax = s.Y;
+                              if (e.Y > yMax) yMax = e.Y;
                          }
 
-                         m_XMax = xm;
-                         m_YMax = ym;
+                         m_XMax = xMax;
+                         m_YMax = yMax;
                          // The loaded extent is also kept as the normal extent, separately from
                          // m_XMax and m_YMax.
                          m_XMaxNormal = m_XMax;
@@ -303,11 +303,11 @@ namespace SYRALIO
                               if (dv.Table.Columns.Contains("Location"))
                                    if (dv[i]["Location"] != System.DBNull.Value) loc = (PointLocationEnum)Enum.Parse(typeof(PointLocationEnum), dv[i]["Location"].ToString());
 
-                              bool fil = false;
+                              bool isFill = false;
                               if (dv.Table.Columns.Contains("IsFill"))
-                                   if (dv[i]["IsFill"] != System.DBNull.Value) fil = Convert.ToBoolean(dv[i]["IsFill"]);
+                                   if (dv[i]["IsFill"] != System.DBNull.Value) isFill = Convert.ToBoolean(dv[i]["IsFill"]);
 
-                              PointObject pt = new PointObject(p, angle, name, loc, shape, size, c, w, style, fil, layer);
+                              PointObject pt = new PointObject(p, angle, name, loc, shape, size, c, w, style, isFill, layer);
 
                               if (dv.Table.Columns.Contains("Id"))
                                    if (dv[i]["Id"] != System.DBNull.Value) pt.Id = Convert.ToInt32(dv[i]["Id"]);
@@ -356,10 +356,10 @@ namespace SYRALIO
                          DataView dv = new DataView(ds.Tables["Line"], string.Empty, "Index", DataViewRowState.CurrentRows);
 
                          //間長線
-                         DataTable dtLo = null;
+                         DataTable dtLineOpens = null;
                          // LineOpens is optional. Without the table, lines are loaded with no
                          // openings.
-                         if (ds.Tables.Contains("LineOpens")) dtLo = ds.Tables["LineOpens"];
+                         if (ds.Tables.Contains("LineOpens")) dtLineOpens = ds.Tables["LineOpens"];
 
                          for (int i = 0; i < dv.Count; i++)
                          {
@@ -455,13 +455,13 @@ namespace SYRALIO
                               if (dv.Table.Columns.Contains("Locked"))
                                    if (dv[i]["Locked"] != System.DBNull.Value) line.Locked = Convert.ToBoolean(dv[i]["Locked"]);
 
-                              if (dtLo != null)
+                              if (dtLineOpens != null)
                               {
                                    //間長線
                                    string filter = "Index = " + i.ToString();
                                    // Sorting by OpenIndex keeps the openings in the order they
                                    // were saved.
-                                   DataRow[] rows = dtLo.Select(filter, "OpenIndex", DataViewRowState.CurrentRows);
+                                   DataRow[] rows = dtLineOpens.Select(filter, "OpenIndex", DataViewRowState.CurrentRows);
                                    for (int j = 0; j < rows.Length; j++)
                                    {
                                         OpenObject open = new OpenObject();
@@ -1110,11 +1110,11 @@ namespace SYRALIO
 
                          //親の分割表
                          DataView dv = new DataView(ds.Tables["Table"], "ParentIndex = -1", "Index", DataViewRowState.CurrentRows);
-                         DataTable dtC = ds.Tables["TableCols"];
-                         DataTable dtH = ds.Tables["TableHeaderText"];
-                         DataTable dtCo = ds.Tables["TableText"];
-                         DataTable dtM = null;
-                         if (ds.Tables.Contains("TableMergeInfo")) dtM = ds.Tables["TableMergeInfo"];
+                         DataTable dtTableColInfo = ds.Tables["TableCols"];
+                         DataTable dtTableHeaderText = ds.Tables["TableHeaderText"];
+                         DataTable dtTableText = ds.Tables["TableText"];
+                         DataTable dtTableMergeInfo = null;
+                         if (ds.Tables.Contains("TableMergeInfo")) dtTableMergeInfo = ds.Tables["TableMergeInfo"];
 
                          for (int i = 0; i < dv.Count; i++)
                          {
@@ -1142,7 +1142,7 @@ namespace SYRALIO
 
                               //列情報
                               string filter = "Index = " + i.ToString();
-                              DataRow[] rows = dtC.Select(filter, "ColIndex", DataViewRowState.CurrentRows);
+                              DataRow[] rows = dtTableColInfo.Select(filter, "ColIndex", DataViewRowState.CurrentRows);
                               // Column arrays are sized by the number of TableCols rows for this
                               // table and ordered by ColIndex. NofCol is not consulted here.
                               float[] w = new float[rows.Length];
@@ -1164,7 +1164,7 @@ namespace SYRALIO
 
 
                               //項目
-                              rows = dtH.Select(filter, "ColIndex", DataViewRowState.CurrentRows);
+                              rows = dtTableHeaderText.Select(filter, "ColIndex", DataViewRowState.CurrentRows);
                               // With no header lines, or no header rows for this table, HeaderText
                               // is left as the object set it.
                               if (tbl.NofHeader > 0 && rows.Length > 0)
@@ -1189,7 +1189,7 @@ namespace SYRALIO
 
 
                               //値
-                              rows = dtCo.Select(filter, "RowIndex, ColIndex", DataViewRowState.CurrentRows);
+                              rows = dtTableText.Select(filter, "RowIndex, ColIndex", DataViewRowState.CurrentRows);
                               // The cell array is sized from NofRow and NofCol, read above. The
                               // TableText rows only fill it.
                               string[,] co = new string[tbl.NofRow, tbl.NofCol];
@@ -1258,14 +1258,14 @@ namespace SYRALIO
 
 
                               //結合
-                              if (dtM != null)
+                              if (dtTableMergeInfo != null)
                               {
                                    // Merge rows are taken in table order without sorting, and each
                                    // goes into the list in that order.
-                                   rows = dtM.Select(filter, "", DataViewRowState.CurrentRows);
+                                   rows = dtTableMergeInfo.Select(filter, "", DataViewRowState.CurrentRows);
                                    for (int j = 0; j < rows.Length; j++)
                                    {
-                                        bool isH = Convert.ToBoolean(rows[j]["IsHeader"]);
+                                        bool isHeader = Convert.ToBoolean(rows[j]["IsHeader"]);
                                         int rowStart = Convert.ToInt32(rows[j]["RowStart"]);
                                         int rowEnd = Convert.ToInt32(rows[j]["RowEnd"]);
                                         int colStart = Convert.ToInt32(rows[j]["ColStart"]);
@@ -1280,7 +1280,7 @@ namespace SYRALIO
                                         mc.Text = txt;
                                         // IsHeader decides whether the merge applies to the header
                                         // grid or to the body grid.
-                                        if (isH) tbl.HeaderMergeCells.Add(mc);
+                                        if (isHeader) tbl.HeaderMergeCells.Add(mc);
                                         else tbl.MergeCells.Add(mc);
                                    }
                               }
@@ -1296,30 +1296,30 @@ namespace SYRALIO
                                    int sCol = Convert.ToInt32(dv2[j]["StartCol"]);
 
                                    //子の表
-                                   AddedTable addT = new AddedTable(tbl, sRow, sCol);
-                                   addT.Id = Convert.ToInt32(dv2[j]["Id"]);
-                                   addT.Name = dv2[j]["Name"].ToString();
-                                   addT.Tag = dv2[j]["Tag"].ToString();
-                                   addT.Layer = dv2[j]["Layer"].ToString();
-                                   addT.Locked = Convert.ToBoolean(dv2[j]["Locked"]);
+                                   AddedTable addedTable = new AddedTable(tbl, sRow, sCol);
+                                   addedTable.Id = Convert.ToInt32(dv2[j]["Id"]);
+                                   addedTable.Name = dv2[j]["Name"].ToString();
+                                   addedTable.Tag = dv2[j]["Tag"].ToString();
+                                   addedTable.Layer = dv2[j]["Layer"].ToString();
+                                   addedTable.Locked = Convert.ToBoolean(dv2[j]["Locked"]);
 
-                                   addT.NofDivide = Convert.ToInt32(dv2[j]["NofDivide"]);
-                                   addT.NofHeader = Convert.ToInt32(dv2[j]["NofHeader"]);
-                                   addT.NofRow = Convert.ToInt32(dv2[j]["NofRow"]);
-                                   addT.NofCol = Convert.ToInt32(dv2[j]["NofCol"]);
-                                   addT.LeftTop = new PointF(Convert.ToSingle(dv2[j]["X"]), Convert.ToSingle(dv2[j]["Y"]));
-                                   addT.HeaderHeight = Convert.ToSingle(dv2[j]["HeaderHeight"]);
-                                   addT.RowHeight = Convert.ToSingle(dv2[j]["RowHeight"]);
-                                   addT.SpaceW = Convert.ToSingle(dv2[j]["SpaceW"]);
-                                   addT.SpaceT = Convert.ToSingle(dv2[j]["SpaceT"]);
+                                   addedTable.NofDivide = Convert.ToInt32(dv2[j]["NofDivide"]);
+                                   addedTable.NofHeader = Convert.ToInt32(dv2[j]["NofHeader"]);
+                                   addedTable.NofRow = Convert.ToInt32(dv2[j]["NofRow"]);
+                                   addedTable.NofCol = Convert.ToInt32(dv2[j]["NofCol"]);
+                                   addedTable.LeftTop = new PointF(Convert.ToSingle(dv2[j]["X"]), Convert.ToSingle(dv2[j]["Y"]));
+                                   addedTable.HeaderHeight = Convert.ToSingle(dv2[j]["HeaderHeight"]);
+                                   addedTable.RowHeight = Convert.ToSingle(dv2[j]["RowHeight"]);
+                                   addedTable.SpaceW = Convert.ToSingle(dv2[j]["SpaceW"]);
+                                   addedTable.SpaceT = Convert.ToSingle(dv2[j]["SpaceT"]);
                                    // SetSize runs once the row, column and spacing values above
                                    // have been assigned.
-                                   addT.SetSize(true);
+                                   addedTable.SetSize(true);
 
 
                                    //列情報
                                    string filter2 = "Index = " + childIdx.ToString();
-                                   DataRow[] rows2 = dtC.Select(filter2, "ColIndex", DataViewRowState.CurrentRows);
+                                   DataRow[] rows2 = dtTableColInfo.Select(filter2, "ColIndex", DataViewRowState.CurrentRows);
                                    float[] w2 = new float[rows2.Length];
                                    string[] format2 = new string[rows2.Length];
                                    ContentAlignment[] align4 = new ContentAlignment[rows2.Length];
@@ -1330,17 +1330,17 @@ namespace SYRALIO
                                         align4[k] = (ContentAlignment)Enum.Parse(typeof(ContentAlignment), rows2[k]["TextAlign"].ToString());
                                         format2[k] = rows2[k]["Format"].ToString();
                                    }
-                                   addT.ColWidth = w2;
-                                   addT.TextAlign = align4;
-                                   addT.ColFormat = format2;
+                                   addedTable.ColWidth = w2;
+                                   addedTable.TextAlign = align4;
+                                   addedTable.ColFormat = format2;
 
 
                                    //値
-                                   rows2 = dtCo.Select(filter2, "RowIndex, ColIndex", DataViewRowState.CurrentRows);
-                                   string[,] co2 = new string[addT.NofRow, addT.NofCol];
-                                   for (int r = 0; r < addT.NofRow; r++)
+                                   rows2 = dtTableText.Select(filter2, "RowIndex, ColIndex", DataViewRowState.CurrentRows);
+                                   string[,] co2 = new string[addedTable.NofRow, addedTable.NofCol];
+                                   for (int r = 0; r < addedTable.NofRow; r++)
                                    {
-                                        for (int c = 0; c < addT.NofCol; c++)
+                                        for (int c = 0; c < addedTable.NofCol; c++)
                                         {
                                              // Child tables use FirstOrDefault, so a cell with no
                                              // TableText row stays null rather than failing the
@@ -1352,20 +1352,20 @@ namespace SYRALIO
 
 
                                    //色、文字、太さは表から取得
-                                   addT.OuterStyle = tbl.OuterStyle;
-                                   addT.InnerStyle = tbl.InnerStyle;
-                                   addT.OuterWidth = tbl.OuterWidth;
-                                   addT.InnerWidth = tbl.InnerWidth;
-                                   addT.OuterColor = tbl.OuterColor;
-                                   addT.InnerColor = tbl.InnerColor;
-                                   addT.TextColor = tbl.TextColor;
-                                   addT.TextSize = tbl.TextSize;
+                                   addedTable.OuterStyle = tbl.OuterStyle;
+                                   addedTable.InnerStyle = tbl.InnerStyle;
+                                   addedTable.OuterWidth = tbl.OuterWidth;
+                                   addedTable.InnerWidth = tbl.InnerWidth;
+                                   addedTable.OuterColor = tbl.OuterColor;
+                                   addedTable.InnerColor = tbl.InnerColor;
+                                   addedTable.TextColor = tbl.TextColor;
+                                   addedTable.TextSize = tbl.TextSize;
                                    // The same Font instance is shared by the parent and the child.
-                                   addT.Font = tbl.Font;
+                                   addedTable.Font = tbl.Font;
 
-                                   addT.Text = co2;
+                                   addedTable.Text = co2;
 
-                                   tbl.AddedTables.Add(addT);
+                                   tbl.AddedTables.Add(addedTable);
                               }
 
                               //分割が2以上なら分割する

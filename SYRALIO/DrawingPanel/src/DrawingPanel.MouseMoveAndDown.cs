@@ -97,7 +97,7 @@ namespace SYRALIO
 			if (m_AllowMove)
 			{
 				// When a mouse is ready for drag movement.
-				if (m_IsDragable)
+				if (m_IsDraggable)
 				{
 					m_IsMoving = true;
 					// No reference point is reset here: Left moves with the mouse, so e.X stays
@@ -205,9 +205,9 @@ namespace SYRALIO
 						// rather than to the current points, so a move is never applied twice
 						// across mouse events.
 						PointF afterPt = ConvertToWcs(CurPt); // Last movement coordinates				
-						float offsetW = afterPt.X - beforePt.X; // Amount to move the horizontal position
-						float offsetH = afterPt.Y - beforePt.Y; // Amount to move vertical position
-						PointF[] resultPoints = GetMovedPoint(m_PrevPoints, offsetW, offsetH);
+						float offsetX = afterPt.X - beforePt.X; // Amount to move the horizontal position
+						float offsetY = afterPt.Y - beforePt.Y; // Amount to move vertical position
+						PointF[] resultPoints = GetMovedPoint(m_PrevPoints, offsetX, offsetY);
 						
 						// If changes are applied to a selected entity in this way, 
 						// the changes can be applied immediately via the Invalidate method.
@@ -223,9 +223,9 @@ namespace SYRALIO
 						LineObject lineObject = m_SelectedLines[0];
 						PointF beforePt = m_PointBuffer[0].Point;
 						PointF afterPt = ConvertToWcs(CurPt);
-						float offsetW = afterPt.X - beforePt.X;
-						float offsetH = afterPt.Y - beforePt.Y;
-						PointF[] resultPoints = GetMovedPoint(m_PrevPoints, offsetW, offsetH);
+						float offsetX = afterPt.X - beforePt.X;
+						float offsetY = afterPt.Y - beforePt.Y;
+						PointF[] resultPoints = GetMovedPoint(m_PrevPoints, offsetX, offsetY);
 						lineObject.Start = resultPoints[0];
 						lineObject.End = resultPoints[1];
 						Invalidate();
@@ -239,9 +239,9 @@ namespace SYRALIO
 						RectangleObject rectangleObject = m_SelectedRectangles[0];
 						PointF beforePt = m_PointBuffer[0].Point;
 						PointF afterPt = ConvertToWcs(CurPt);
-						float offsetW = afterPt.X - beforePt.X;
-						float offsetH = afterPt.Y - beforePt.Y;
-						PointF[] resultPoints = GetMovedPoint(m_PrevPoints, offsetW, offsetH);
+						float offsetX = afterPt.X - beforePt.X;
+						float offsetY = afterPt.Y - beforePt.Y;
+						PointF[] resultPoints = GetMovedPoint(m_PrevPoints, offsetX, offsetY);
 						rectangleObject.Points = resultPoints;
 						Invalidate();
 					}
@@ -254,9 +254,9 @@ namespace SYRALIO
 						PolygonObject polygonObject = m_SelectedPolygons[0];
 						PointF beforePt = m_PointBuffer[0].Point;
 						PointF afterPt = ConvertToWcs(CurPt);
-						float offsetW = afterPt.X - beforePt.X;
-						float offsetH = afterPt.Y - beforePt.Y;
-						PointF[] resultPoints = GetMovedPoint(m_PrevPoints, offsetW, offsetH);
+						float offsetX = afterPt.X - beforePt.X;
+						float offsetY = afterPt.Y - beforePt.Y;
+						PointF[] resultPoints = GetMovedPoint(m_PrevPoints, offsetX, offsetY);
 						polygonObject.Points = resultPoints;
 						Invalidate();
 					}
@@ -505,7 +505,7 @@ namespace SYRALIO
 					System.Windows.Forms.Cursor.Current = GetCursor(e.X, e.Y);
 					m_Cursor = System.Windows.Forms.Cursor.Current;
 					m_IsResizing = true;
-					m_IsDragable = true;
+					m_IsDraggable = true;
 					// A resize starts only when the cursor over the control is something other
 					// than the default arrow, meaning an edge or corner is under the mouse.
 					m_IsResizable = (System.Windows.Forms.Cursors.Default != (System.Windows.Forms.Cursor.Current));
@@ -520,7 +520,7 @@ namespace SYRALIO
 				// resizes and does not drag.
 				if (e.Button == MouseButtons.Left && m_MousePos == string.Empty)
 				{
-					m_IsDragable = true;
+					m_IsDraggable = true;
 					this.Cursor = System.Windows.Forms.Cursors.Hand;
 					m_Point.X = e.X;
 					m_Point.Y = e.Y;

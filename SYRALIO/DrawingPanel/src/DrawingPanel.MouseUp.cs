@@ -111,7 +111,7 @@ namespace SYRALIO {
 						// OnSizeFixed fires only when a resize really changed the size.
 						if (m_IsResizing && !this.Size.Equals(m_PrevSize)) this.OnSizeFixed(this.Size);
 						m_IsResizing=false;
-						m_IsDragable=false;
+						m_IsDraggable=false;
 						m_IsResizable=false;
 						this.Cursor=Cursors.Default;
 					}
@@ -119,7 +119,7 @@ namespace SYRALIO {
 						this.Invalidate();
 						// OnLocationFixed fires only when a move really changed the location.
 						if (m_IsMoving && !this.Location.Equals(m_PrevLocation)) this.OnLocationFixed(this.Location);
-						m_IsDragable=false;
+						m_IsDraggable=false;
 						m_IsMoving=false;
 						this.Cursor=Cursors.Default;
 					}
@@ -415,10 +415,10 @@ namespace SYRALIO {
 									PointF middle=new PointF(m_TrimR/(float)Math.Sin(Math.PI*fDegree/180),0);
 									PointF left=new PointF(middle.X-m_TrimR*(float)Math.Sin(Math.PI*fDegree/180),middle.Y-m_TrimR*(float)Math.Cos(Math.PI*fDegree/180));
 									PointF right=new PointF(middle.X-m_TrimR*(float)Math.Sin(Math.PI*fDegree/180),middle.Y+m_TrimR*(float)Math.Cos(Math.PI*fDegree/180));
-									// With half=30°, the arc starts at 120° and sweeps 240° in the
+									// With half=30°, the arc starts at 120° and ends at 240° in the
 									// local frame.
 									float fStartAngle=90+fDegree;
-									float fSweepAngle=360-fStartAngle;
+									float fEndAngle=360-fStartAngle;
 									// The directions of both lines are taken from their trimmed
 									// endpoints. Together they decide the turning direction and
 									// the rotation needed.
@@ -455,8 +455,8 @@ namespace SYRALIO {
 									// One subtraction keeps the angles under 360 when add is below
 									// 360.
 									if (fStartAngle>=360) fStartAngle-=360;
-									fSweepAngle+=add;
-									if (fSweepAngle>=360) fSweepAngle-=360;
+									fEndAngle+=add;
+									if (fEndAngle>=360) fEndAngle-=360;
 									middle=new PointF(middle.X+pf2.X,middle.Y+pf2.Y);
 									left=new PointF(left.X+pf2.X,left.Y+pf2.Y);
 									right=new PointF(right.X+pf2.X,right.Y+pf2.Y);
@@ -472,7 +472,7 @@ namespace SYRALIO {
 									else line1.End=right;
 									// The arc copies colour, width, style and layer from line0.
 									// Start and End are set to the tangent points.
-									ArcObject arc=new ArcObject(middle,m_TrimR,fStartAngle,fSweepAngle);
+									ArcObject arc=new ArcObject(middle,m_TrimR,fStartAngle,fEndAngle);
 									arc.Color=line0.Color;
 									arc.Width=line0.Width;
 									arc.Style=line0.Style;

@@ -165,7 +165,7 @@ namespace SYRALIO
             DataTable dtPointProp = null;
             DataTable dtPointInfo = null;
             DataTable dtLineProp = null;
-            DataTable dtLineMulti = null;
+            DataTable dtLineOpens = null;
             DataTable dtLineInfo = null;
             DataTable dtPolylineProp = null;
             DataTable dtPolylinePoint = null;
@@ -238,7 +238,7 @@ namespace SYRALIO
 
                 // 線
                 dtLineProp = m_Lines.GetProperties();                  // Line
-                dtLineMulti = m_Lines.GetOpens();                      // Line
+                dtLineOpens = m_Lines.GetOpens();                      // Line
                 dtLineInfo = m_Lines.GetInfo();                        // Line
 
                 // ポリライン
@@ -293,7 +293,7 @@ namespace SYRALIO
                 ds.Tables.Add(dtPointInfo);
 
                 ds.Tables.Add(dtLineProp);
-                ds.Tables.Add(dtLineMulti);
+                ds.Tables.Add(dtLineOpens);
                 ds.Tables.Add(dtLineInfo);
 
                 ds.Tables.Add(dtPolylineProp);
@@ -373,7 +373,7 @@ namespace SYRALIO
                 if (dtPointInfo != null) dtPointInfo.Dispose();
 
                 if (dtLineProp != null) dtLineProp.Dispose();
-                if (dtLineMulti != null) dtLineMulti.Dispose();
+                if (dtLineOpens != null) dtLineOpens.Dispose();
                 if (dtLineInfo != null) dtLineInfo.Dispose();
 
                 if (dtPolylineProp != null) dtPolylineProp.Dispose();

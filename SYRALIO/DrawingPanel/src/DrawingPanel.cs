@@ -145,28 +145,28 @@ namespace SYRALIO
 		private Cursor m_Cursor = Cursors.Default;
 		private bool m_IsMoving = false;
 		private bool m_IsResizing = false;
-		private bool m_IsDragable = false;
+		private bool m_IsDraggable = false;
 		private bool m_IsResizable = false;
 		private Point m_PrevLocation = Point.Empty;
 		private Size m_PrevSize = Size.Empty;
 		private Color m_RubberBandColor = SystemColors.Control;
 		private FrameStyle m_RubberBandStyle = FrameStyle.Dashed;
 		private bool m_AddGridLine = true;
-		private int m_XGrid = 24;
-		private int m_YGrid = 24;
-		private float m_XPitch = 455;
-		private float m_YPitch = 455;
+		private int m_XGrid = N_OF_GRID;
+		private int m_YGrid = N_OF_GRID;
+		private float m_XPitch = GRID_PITCH;
+		private float m_YPitch = GRID_PITCH;
 		/// <summary>
-		/// 24 * 455 = 10920, the same as N_OF_GRID * GRID_PITCH, so the default extent covers the
+		/// N_OF_GRID * GRID_PITCH = 10920, so the default extent covers the
 		/// full default grid.
 		/// </summary>
-		private float m_XMax = (24 * 455);
-		private float m_YMax = (24 * 455);
+		private float m_XMax = N_OF_GRID * GRID_PITCH;
+		private float m_YMax = N_OF_GRID * GRID_PITCH;
 		/// <summary>
 		/// The "Normal" maxima start equal to the current maxima.
 		/// </summary>
-		private float m_XMaxNormal = (24 * 455);
-		private float m_YMaxNormal = (24 * 455);
+		private float m_XMaxNormal = N_OF_GRID * GRID_PITCH;
+		private float m_YMaxNormal = N_OF_GRID * GRID_PITCH;
 		private Color m_GridLineColor = Color.White;
 		private Color m_GridShadowColor = Color.DarkGray;
 		private float m_GridLineWidth = 1.0f;
