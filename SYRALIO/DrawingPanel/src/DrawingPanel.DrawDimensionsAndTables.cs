@@ -24,7 +24,7 @@ namespace SYRALIO
             if (m_GuideStrings.Count == 0 || m_GuideStrings.Visible == false) return;
             
             Font font;
-            Brush brush;
+            SolidBrush brush;
             string text;
             Point pointUcs;
 
@@ -34,9 +34,8 @@ namespace SYRALIO
             {
                 if (m_GuideStrings[i].Visible == false) continue;
                 text = m_GuideStrings[i].Text;
-                // One brush is reused for every item and only its colour is changed per item, so
-                // its type must stay SolidBrush for the cast to hold.
-                font = m_GuideStrings[i].Font;((SolidBrush)brush).Color = m_GuideStrings[i].Color;
+                // One brush is reused for every item and only its colour is changed per item.
+                font = m_GuideStrings[i].Font;brush.Color = m_GuideStrings[i].Color;
                 // Millimetre fonts scale by both the text ratio and the zoom ratio and keep their
                 // unit; other fonts scale by zoom alone and are rebuilt with the default unit. A
                 // zoom of 0 or 1 leaves a non-millimetre font untouched, e.g. a 10pt font at zoom
@@ -70,7 +69,7 @@ namespace SYRALIO
             if (m_Dimensions.Count == 0 || m_Dimensions.Visible == false) return;
 
             Pen pen = new Pen(m_Dimensions.Color, m_Dimensions.Width);
-            Brush brush = new SolidBrush(m_Dimensions.Color);
+            SolidBrush brush = new SolidBrush(m_Dimensions.Color);
             
 
             for (int i = 0; i < m_Dimensions.Count; i++)
@@ -83,7 +82,7 @@ namespace SYRALIO
                 pen.Color = m_Dimensions[i].Color;
                 pen.Width = m_Dimensions[i].Width;
                 pen.DashStyle = m_Dimensions[i].Style;
-                ((SolidBrush)brush).Color = m_Dimensions[i].Color;
+                brush.Color = m_Dimensions[i].Color;
 
                 PointF start = m_Dimensions[i].Start;
                 PointF end = m_Dimensions[i].End;
@@ -220,7 +219,7 @@ namespace SYRALIO
             if (m_Tables.Count == 0 || m_Tables.Visible == false) return;
             
             Pen pen1, pen2;
-            Brush brush;
+            SolidBrush brush;
 
             pen1 = new Pen(Color.Black);
             pen2 = new Pen(Color.Black);
@@ -239,7 +238,7 @@ namespace SYRALIO
                 pen2.Width = m_Tables[j].InnerWidth;
                 pen2.DashStyle = m_Tables[j].InnerStyle;
 
-                ((SolidBrush)brush).Color = m_Tables[j].TextColor;
+                brush.Color = m_Tables[j].TextColor;
 
                 // Each table may be split into NofDivide parts, and every part is drawn with its
                 // own outer lines, inner lines, headers and texts.
@@ -248,8 +247,8 @@ namespace SYRALIO
                     Lines outerLines = m_Tables[j].GetOuterLines(i);
                     for (int k = 0; k < outerLines.Count; k++)
                     {
-                        PointF p1 = (PointF)ConvertToUcs(outerLines[k].Start);
-                        PointF p2 = (PointF)ConvertToUcs(outerLines[k].End);
+                        PointF p1 = ConvertToUcs(outerLines[k].Start);
+                        PointF p2 = ConvertToUcs(outerLines[k].End);
                         g.DrawLine(pen1, p1, p2);
                     }
 
@@ -262,8 +261,8 @@ namespace SYRALIO
                         pen2.Width = innerLines[k].Width;
                         pen2.DashStyle = innerLines[k].Style;
 
-                        PointF p1 = (PointF)ConvertToUcs(innerLines[k].Start);
-                        PointF p2 = (PointF)ConvertToUcs(innerLines[k].End);
+                        PointF p1 = ConvertToUcs(innerLines[k].Start);
+                        PointF p2 = ConvertToUcs(innerLines[k].End);
                         g.DrawLine(pen2, p1, p2);
                     }
 
@@ -280,7 +279,7 @@ namespace SYRALIO
                     for (int k = 0; k < headerTexts.Count; k++)
                     {
                         StringObject strObject = headerTexts[k];
-                        PointF rc = (PointF)ConvertToUcs(strObject.LeftTop);
+                        PointF rc = ConvertToUcs(strObject.LeftTop);
                         g.DrawString(strObject.Text, font, brush, rc);
                     }
                     if (font != m_Tables[j].HeaderFont) font.Dispose();
@@ -301,11 +300,11 @@ namespace SYRALIO
                         // When cell colours are set, each text uses its own colour, and the
                         // table's text colour is put back afterwards so header and added-table
                         // text in the next pass use the table colour again.
-                        if (m_Tables[j].CellColor != null) ((SolidBrush)brush).Color = strObject.Color;
-                        PointF rc = (PointF)ConvertToUcs(strObject.LeftTop);
+                        if (m_Tables[j].CellColor != null) brush.Color = strObject.Color;
+                        PointF rc = ConvertToUcs(strObject.LeftTop);
                         g.DrawString(strObject.Text, font, brush, rc);
                     }
-                    if (m_Tables[j].CellColor != null) ((SolidBrush)brush).Color = m_Tables[j].TextColor;
+                    if (m_Tables[j].CellColor != null) brush.Color = m_Tables[j].TextColor;
                     if (font != m_Tables[j].Font) font.Dispose();
 
                     for (int v = 0; v < m_Tables[j].AddedTables.Count; v++)
@@ -316,8 +315,8 @@ namespace SYRALIO
                         outerLines = addedTable.GetOuterLines(0);
                         for (int k = 0; k < outerLines.Count; k++)
                         {
-                            PointF p1 = (PointF)ConvertToUcs(outerLines[k].Start);
-                            PointF p2 = (PointF)ConvertToUcs(outerLines[k].End);
+                            PointF p1 = ConvertToUcs(outerLines[k].Start);
+                            PointF p2 = ConvertToUcs(outerLines[k].End);
                             g.DrawLine(pen1, p1, p2);
                         }
 
@@ -328,8 +327,8 @@ namespace SYRALIO
                             pen2.Width = innerLines[k].Width;
                             pen2.DashStyle = innerLines[k].Style;
 
-                            PointF p1 = (PointF)ConvertToUcs(innerLines[k].Start);
-                            PointF p2 = (PointF)ConvertToUcs(innerLines[k].End);
+                            PointF p1 = ConvertToUcs(innerLines[k].Start);
+                            PointF p2 = ConvertToUcs(innerLines[k].End);
                             g.DrawLine(pen2, p1, p2);
                         }
 
@@ -346,7 +345,7 @@ namespace SYRALIO
                         for (int k = 0; k < texts.Count; k++)
                         {
                             StringObject strObject = texts[k];
-                            PointF rc = (PointF)ConvertToUcs(strObject.LeftTop);
+                            PointF rc = ConvertToUcs(strObject.LeftTop);
                             g.DrawString(strObject.Text, font, brush, rc);
                         }
                         if (font != addedTable.Font) font.Dispose();

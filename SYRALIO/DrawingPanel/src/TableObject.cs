@@ -2571,8 +2571,8 @@ namespace SYRALIO
                         // A column becomes Boolean only if every one of its rows reads TRUE or
                         // FALSE, ignoring case. The first row that reads anything else stops the
                         // check for that column.
-                        if (m_Text[row, col].ToString().ToUpper() != "TRUE" &&
-                            m_Text[row, col].ToString().ToUpper() != "FALSE") break;
+                        if (m_Text[row, col].ToUpper() != "TRUE" &&
+                            m_Text[row, col].ToUpper() != "FALSE") break;
                         // A column is only added here when the last row has passed the check. With
                         // zero rows the inner loop never runs, so every column stays String.
                         if (row == m_NofRow - 1) boolCol.Add(col);
@@ -2608,7 +2608,7 @@ namespace SYRALIO
                         dc = m_DataTable.Columns[col];
                         // Each cell is stored as its text. A Boolean column relies on the
                         // DataTable converting "True" or "False" into a bool.
-                        dr[dc] = (object)(m_Text[row, col]);
+                        dr[dc] = m_Text[row, col];
                     }
 
                     m_DataTable.Rows.Add(dr);
