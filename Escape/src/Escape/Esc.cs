@@ -3410,7 +3410,7 @@ namespace Escape
                     // 0.034 × U form as opaque walls.
                     if (!fixture.IsDoor)
                     {
-                        float erta = fixture.Eta;
+                        float fixtureEta = fixture.Eta;
                         // The first '|' segment of Tag holds comma-separated values. Fields [2]
                         // and [3] are used as the cooling and heating eta factors for a window.
                         string[] tagValues = open.Tag.Split('|');
@@ -3418,8 +3418,8 @@ namespace Escape
                         float etaC = Convert.ToSingle(values[2]);
                         float etaH = Convert.ToSingle(values[3]);
 
-                        clFixt = erta * etaC * coefCooling * openArea;
-                        htFixt = erta * etaH * coefHeating * openArea;
+                        clFixt = fixtureEta * etaC * coefCooling * openArea;
+                        htFixt = fixtureEta * etaH * coefHeating * openArea;
                     }
                     else
                     {
@@ -4554,7 +4554,7 @@ namespace Escape
         /// <param name="type"></param>
         /// <param name="name"></param>
         /// <returns></returns>
-        public float GetBuiBuildingMaterialLambda(string type, string name)
+        public float GetBuildingMaterialLambda(string type, string name)
         {
             if (m_MtHeatConductivity == null)
             {

@@ -746,7 +746,7 @@ namespace Escape
             try
             {
                 string layer = DxfLayerEnum.ROOF.ToString();
-                string lineOype = LineTypeEnum.Continuous.ToString();
+                string lineType = LineTypeEnum.Continuous.ToString();
 
                 // 屋根伏図
                 int count = m_Esc.NofStories;
@@ -885,7 +885,7 @@ namespace Escape
                                     }
 
                                     // XVは除外する
-                                    m_Drawing.AddPolygon(layer, lineOype, pts, RectangleDiagonalEnum.XV, string.Empty);
+                                    m_Drawing.AddPolygon(layer, lineType, pts, RectangleDiagonalEnum.XV, string.Empty);
                                 }
                                 else if (m_Esc.RoofType == "切妻") // 当該断面方向でない場合は屋根図のケラバを作図する
                                 {
@@ -1002,7 +1002,7 @@ namespace Escape
                                     }
                                     if(ifAddLine)
                                     {
-                                        m_Drawing.AddLine(layer, lineOype, pt1, pt2);
+                                        m_Drawing.AddLine(layer, lineType, pt1, pt2);
                                     }
                                 }
                             }

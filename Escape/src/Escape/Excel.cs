@@ -436,9 +436,9 @@ namespace Escape
         // hyoukakyoukai and lowenergy each have their own layout. Any other organization writes
         // nothing.
         if (m_Esc.Organization == OrganizationEnum.hyoukakyoukai)
-          CreateResltSheet_hyo();
+          CreateResultSheet_hyo();
         else if (m_Esc.Organization == OrganizationEnum.lowenergy)
-          CreateResltSheet_low();
+          CreateResultSheet_low();
       }
       catch (Exception e)
       {
@@ -449,7 +449,7 @@ namespace Escape
     /// <summary>
     /// エクセルシートの作成（結果表）
     /// </summary>
-    private void CreateResltSheet_hyo()
+    private void CreateResultSheet_hyo()
     {
       XLWorkbook workbook = null;
       DataTable partTable = null;
@@ -847,7 +847,7 @@ namespace Escape
     /// <summary>
     /// エクセルシートの作成（結果表）
     /// </summary>
-    private void CreateResltSheet_low()
+    private void CreateResultSheet_low()
     {
       XLWorkbook workbook = null;
       DataTable partTable = null;

@@ -167,9 +167,9 @@ namespace Escape
                 dp.ClearSelectedObject();
                 dp.ClearStretchPoints();
             }
-            catch (Exception exx)
+            catch (Exception ex)
             {
-                MessageBox.Show(exx.Message, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+                MessageBox.Show(ex.Message, System.Windows.Forms.Application.ProductName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
             }
             finally
             {
@@ -191,13 +191,13 @@ namespace Escape
                 tip.IsBalloon = true;
                 tm.Interval = 3000;
                 tm.Start();
-                float intt;
+                float fraction;
                 // This is the fractional part. A whole value prints with no decimals, and any
                 // other value prints with three. For example, 1200.0 shows as 1200, while 12.5
                 // shows as 12.500.
-                intt = e.Result - (int)e.Result;
+                fraction = e.Result - (int)e.Result;
                 string fmt = "0.000";
-                if (intt == 0)
+                if (fraction == 0)
                     fmt = "0";
                 switch (dp.Mode)
                 {

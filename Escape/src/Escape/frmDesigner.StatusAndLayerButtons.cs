@@ -30,12 +30,12 @@ namespace Escape
             // designer, its hint silently falls through to the default, which blanks the status
             // bar.
             string sName = string.Empty;
-            Control cp = sender as Control;
+            Control control = sender as Control;
             // Both menu or toolbar items (ToolStripItem) and ordinary controls share this handler.
             // The name is read from whichever of the two casts succeeds.
-            ToolStripItem ts = sender as ToolStripItem;
-            if (cp != null) sName = cp.Name;
-            else sName = ts.Name;
+            ToolStripItem item = sender as ToolStripItem;
+            if (control != null) sName = control.Name;
+            else sName = item.Name;
 
             switch (sName)
             {

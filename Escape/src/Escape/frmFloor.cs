@@ -496,8 +496,8 @@ namespace Escape
 				{
 					// The undo entry is pushed before CopyData, so it holds the state from before
 					// this edit.
-					UndoRedo urm = new UndoRedo( m_Dp.Name, "FileName" );
-					m_FormDesigner.Urm.PushUndo( urm, m_Dp );
+					UndoRedo undo = new UndoRedo( m_Dp.Name, "FileName" );
+					m_FormDesigner.Urm.PushUndo( undo, m_Dp );
 				}
 
 				PolygonObject po = Object;

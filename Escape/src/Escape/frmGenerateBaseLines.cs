@@ -118,16 +118,16 @@ namespace Escape
             {
                 // Only the first token of the item is returned, e.g. "A" from "A, B, C, …". With
                 // no selection the text is empty and the result is "".
-                string[] arry = this.cboXName.Text.Split(new char[] { ',' });
-                return arry[0];
+                string[] parts = this.cboXName.Text.Split(new char[] { ',' });
+                return parts[0];
             }
         }
         public string YName
         {
             get
             {
-                string[] arry = this.cboYName.Text.Split(new char[] { ',' });
-                return arry[0];
+                string[] parts = this.cboYName.Text.Split(new char[] { ',' });
+                return parts[0];
             }
         }
         public string XStart

@@ -65,7 +65,7 @@ namespace Escape
 					//
 					if (fg.Rows.Count > 0 && fg[2, 1].ToString() == "合計") {
 						//外皮合計
-						float sum_m2 = 0.0f, sum_Ui = 0.0f, sum_ηc = 0.0f, sum_ηh = 0.0f;
+						float sum_m2 = 0.0f, sumHeatLoss = 0.0f, sum_ηc = 0.0f, sum_ηh = 0.0f;
 						//対象面積の合計
 						if(Information.IsNumeric(fg[2, 7])) sum_m2 = Convert.ToSingle(fg[2, 7]);
 						//冷房時日射熱取得量の合計
@@ -73,9 +73,9 @@ namespace Escape
 						//暖房時日射熱取得量の合計
 						if (Information.IsNumeric(fg[2, 13])) sum_ηh = Convert.ToSingle(fg[2, 13]);
 						//熱損失の合計
-						if (Information.IsNumeric(fg[2, 14])) sum_Ui = Convert.ToSingle(fg[2, 14]);
+						if (Information.IsNumeric(fg[2, 14])) sumHeatLoss = Convert.ToSingle(fg[2, 14]);
 						//外皮平均U値
-						float UA = (sum_Ui / sum_m2);
+						float UA = (sumHeatLoss / sum_m2);
 						//冷房期の平均日射熱取得率η
 						float ηAC = (100.0f * sum_ηc / sum_m2);
 						//暖房期の平均日射熱取得率η

@@ -1177,10 +1177,10 @@ namespace Escape {
         this.dp.GridLineVisible = false;
 
         System.Drawing.PointF org = System.Drawing.PointF.Empty;
-        float radius = 100f;
-        // The mark is drawn around origin (0,0) with radius 100 in panel units. Only circles and
+        float diameter = 100f;
+        // The mark is drawn around origin (0,0) with diameter 100 in panel units. Only circles and
         // polygons from the returned list are added, and any other object type is ignored.
-        System.Collections.Generic.List<object> objs = this.m_Esc.GetDirectionMark(org, radius, angle, "");
+        System.Collections.Generic.List<object> objs = this.m_Esc.GetDirectionMark(org, diameter, angle, "");
         for (int i = 0; i < objs.Count; i++) {
           // Pattern matching selects the collection: circles and polygons go to separate lists on
           // the panel.

@@ -78,7 +78,7 @@ public partial class frmLambda : System.Windows.Forms.Form
 
 		// The λ is read from the master for the type and name picked.
 		m_Material = this.lbxName.Text;
-		m_Value = m_Esc.GetBuiBuildingMaterialLambda(this.cboType.Text, m_Material);
+		m_Value = m_Esc.GetBuildingMaterialLambda(this.cboType.Text, m_Material);
 
 		//キャンセルでない
 		m_Cancel = false;
@@ -148,7 +148,7 @@ public partial class frmLambda : System.Windows.Forms.Form
 	private void SetValue()
 	{
 		if (this.lbxName.SelectedIndex == -1) this.txtValue.Text = string.Empty;
-		else this.txtValue.Text = m_Esc.GetBuiBuildingMaterialLambda(this.cboType.Text, this.lbxName.Text).ToString();
+		else this.txtValue.Text = m_Esc.GetBuildingMaterialLambda(this.cboType.Text, this.lbxName.Text).ToString();
 	}
 
 	//入力チェック

@@ -347,7 +347,7 @@ namespace Escape
                 else if (m_TableType == "方位係数(冷房期)")
                 {
                     this.Text = Application.ProductName + ":方位係数(冷房期)";
-                    m_Table = GetDirextionCoefTable(false);
+                    m_Table = GetDirectionCoefTable(false);
                     ShowDirectionCoef();
                     btnUpdate.Visible = false;
                     btnCancel.Text = "閉じる";
@@ -355,7 +355,7 @@ namespace Escape
                 else if (m_TableType == "方位係数(暖房期)")
                 {
                     this.Text = Application.ProductName + ":方位係数(暖房期)";
-                    m_Table = GetDirextionCoefTable(true);
+                    m_Table = GetDirectionCoefTable(true);
                     ShowDirectionCoef();
                     btnUpdate.Visible = false;
                     btnCancel.Text = "閉じる";
@@ -940,7 +940,7 @@ namespace Escape
         /// </summary>
         /// <param name="isHeating">暖房期であるか</param>
         /// <returns></returns>
-        private DataTable GetDirextionCoefTable(bool isHeating)
+        private DataTable GetDirectionCoefTable(bool isHeating)
         {
             DataColumn c = null;
 

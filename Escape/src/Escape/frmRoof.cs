@@ -531,8 +531,8 @@ namespace Escape
                 {
                     // The undo entry is pushed before CopyData, so it holds the state from before
                     // this edit.
-                    SYRALIO.UndoRedo urdo = new SYRALIO.UndoRedo(m_Dp.Name, "FileName");
-                    m_FormDesigner.Urm.PushUndo(urdo, m_Dp);
+                    SYRALIO.UndoRedo undo = new SYRALIO.UndoRedo(m_Dp.Name, "FileName");
+                    m_FormDesigner.Urm.PushUndo(undo, m_Dp);
                 }
                 // The getter must run before CopyData. It recalculates the levels and writes the
                 // control values into the clone that is then copied onto the source.

@@ -349,12 +349,12 @@ namespace Escape
                         else if (inp > 1f)
                             inp = 1f;
                         
-                        float responce = 1f - inp;
+                        float otherRatio = 1f - inp;
                         
                         // Writing a box whose value differs raises TextChanged again, so this
                         // handler re-enters for that box before the rows below are updated.
                         this.SetRatioText(this.txtInsulationRatio, inp);
-                        this.SetRatioText(this.txtHeatBridgeRatio, responce);
+                        this.SetRatioText(this.txtHeatBridgeRatio, otherRatio);
                     }
                     else
                         return;
@@ -369,9 +369,9 @@ namespace Escape
                         else if (inp > 1f)
                             inp = 1f;
                         
-                        float responce = 1f - inp;
+                        float otherRatio = 1f - inp;
                         
-                        this.SetRatioText(this.txtInsulationRatio, responce);
+                        this.SetRatioText(this.txtInsulationRatio, otherRatio);
                         this.SetRatioText(this.txtHeatBridgeRatio, inp);
                     }
                     else

@@ -2020,8 +2020,8 @@ namespace Escape
 
 			if(Information.IsNumeric(txtTopLevel.Text))
 			{
-				float royohi = Convert.ToSingle(txtTopLevel.Text);
-				if(royohi <= 0)
+				float value = Convert.ToSingle(txtTopLevel.Text);
+				if(value <= 0)
 				{
 					rc = false;
 					err.SetError(txtTopLevel,"0より大きい数値を入力してください。");
@@ -2035,8 +2035,8 @@ namespace Escape
 
 			if(Information.IsNumeric(txtCeilingHeight.Text))
 			{
-				float royohi = Convert.ToSingle(txtCeilingHeight.Text);
-				if(royohi <= 0)
+				float value = Convert.ToSingle(txtCeilingHeight.Text);
+				if(value <= 0)
 				{
 					rc = false;
 					err.SetError(txtCeilingHeight,"0より大きい数値を入力してください。");
@@ -2050,8 +2050,8 @@ namespace Escape
 
 			if(Information.IsNumeric(txtTotalArea.Text))
 			{
-				float royohi = Convert.ToSingle(txtTotalArea.Text);
-				if(royohi <= 0)
+				float value = Convert.ToSingle(txtTotalArea.Text);
+				if(value <= 0)
 				{
 					rc = false;
 					err.SetError(txtTotalArea,"0より大きい数値を入力してください。");
@@ -2066,8 +2066,8 @@ namespace Escape
 			// Except area and Ui may be zero, while levels and total area must be above zero.
 			if(Information.IsNumeric(txtExceptArea.Text))
 			{
-				float royohi = Convert.ToSingle(txtExceptArea.Text);
-				if(royohi < 0)
+				float value = Convert.ToSingle(txtExceptArea.Text);
+				if(value < 0)
 				{
 					rc = false;
 					err.SetError(txtExceptArea,"0以上の数値を入力してください。");
@@ -2081,8 +2081,8 @@ namespace Escape
 
 			if(Information.IsNumeric(txtWallUi.Text))
 			{
-				float roh = Convert.ToSingle(txtWallUi.Text);
-				if(roh < 0)
+				float ui = Convert.ToSingle(txtWallUi.Text);
+				if(ui < 0)
 				{
 					rc = false;
 					err.SetError(txtWallUi,"0以上の数値を入力してください。");

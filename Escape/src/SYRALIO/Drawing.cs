@@ -403,7 +403,7 @@ namespace SYRALIO
         //切り欠き線
         #region AddCuttingLine
 
-        public void AddCuttingLine(string layer, string lineType, int color, PointF start, PointF end, SizeF size, string arrow, bool isUpeer = false)
+        public void AddCuttingLine(string layer, string lineType, int color, PointF start, PointF end, SizeF size, string arrow, bool isUpper = false)
         {
             LineObject plane = new LineObject(start, end);
             float length = plane.GetLength();
@@ -414,7 +414,7 @@ namespace SYRALIO
             LineObject plane3 = new LineObject(new PointF(start1.X, start1.Y - size.Height), new PointF(start1.X + size.Width, start1.Y));
             LineObject plane4 = new LineObject(new PointF(end1.X, end1.Y), new PointF(end1.X, end1.Y - size.Height));
             LineObject plane5 = new LineObject(new PointF(end1.X, end1.Y - size.Height), new PointF(end1.X - size.Width, end1.Y));
-            if (isUpeer)
+            if (isUpper)
             {
                 plane2 = new LineObject(start1, new PointF(start1.X, start1.Y + size.Height));
                 plane3 = new LineObject(new PointF(start1.X, start1.Y + size.Height), new PointF(start1.X + size.Width, start1.Y));
@@ -488,7 +488,7 @@ namespace SYRALIO
                 m_LineTable.Rows.Add(dr);
             }
         }
-        public void AddCuttingLine(string layer, string lineType, PointF start, PointF end, SizeF size, string arrow, bool isUpeer = false)
+        public void AddCuttingLine(string layer, string lineType, PointF start, PointF end, SizeF size, string arrow, bool isUpper = false)
         {
             LineObject plane = new LineObject(start, end);
             float length = plane.GetLength();
@@ -499,7 +499,7 @@ namespace SYRALIO
             LineObject plane3 = new LineObject(new PointF(start1.X, start1.Y - size.Height), new PointF(start1.X + size.Width, start1.Y));
             LineObject plane4 = new LineObject(new PointF(end1.X, end1.Y), new PointF(end1.X, end1.Y - size.Height));
             LineObject plane5 = new LineObject(new PointF(end1.X, end1.Y - size.Height), new PointF(end1.X - size.Width, end1.Y));
-            if (isUpeer)
+            if (isUpper)
             {
                 plane2 = new LineObject(start1, new PointF(start1.X, start1.Y + size.Height));
                 plane3 = new LineObject(new PointF(start1.X, start1.Y + size.Height), new PointF(start1.X + size.Width, start1.Y));

@@ -9,8 +9,8 @@ namespace SYRALIO
 		private CultureInfo		m_CompareInfo		= new CultureInfo("ja-JP");
 		private CompareOptions	m_CompareOptions	= CompareOptions.IgnoreKanaType;
 		private bool			m_CompareY			= true;
-		private bool			m_ComopareLayer		= false;
-		private bool			m_ComopareTag		= false;
+		private bool			m_CompareLayer		= false;
+		private bool			m_CompareTag		= false;
 		private SortOrder		m_SortOrder			= SortOrder.Ascending;
 
 		public PolygonSortComparer()
@@ -36,14 +36,14 @@ namespace SYRALIO
 
 		public bool CompareLayer
 		{
-			get { return m_ComopareLayer; }
-			set { m_ComopareLayer = value; }
+			get { return m_CompareLayer; }
+			set { m_CompareLayer = value; }
 		}
 
 		public bool CompareTag
 		{
-			get { return m_ComopareTag; }
-			set { m_ComopareTag = value; }
+			get { return m_CompareTag; }
+			set { m_CompareTag = value; }
 		}
 
 		public SortOrder SortOrder
@@ -58,11 +58,11 @@ namespace SYRALIO
 			
 			int result = 0;
 
-			if (m_ComopareLayer)
+			if (m_CompareLayer)
 			{
 				result = m_CompareInfo.CompareInfo.Compare(p1.Layer, p2.Layer, m_CompareOptions);
 			}
-			else if (m_ComopareTag)
+			else if (m_CompareTag)
 			{
 				result = m_CompareInfo.CompareInfo.Compare(p1.Tag, p2.Tag, m_CompareOptions);
 			}
