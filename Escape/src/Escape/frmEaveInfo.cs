@@ -46,18 +46,18 @@ public class frmEaveInfo : Form
         {
             // Joins the raw field texts, so a comma typed into a field yields more than three
             // parts, and the setter then ignores the string.
-            return ((Control)txtZ).Text + "," + ((Control)txtY1).Text + "," + ((Control)txtY2).Text;
+            return txtZ.Text + "," + txtY1.Text + "," + txtY2.Text;
         }
         set
         {
             // Anything other than exactly three comma-separated parts is ignored and the fields
             // keep their text. For example, "1000,400" changes nothing.
-            string[] array = value.Split(',');
-            if (array.Length == 3)
+            string[] parts = value.Split(',');
+            if (parts.Length == 3)
             {
-                ((Control)txtZ).Text = array[0];
-                ((Control)txtY1).Text = array[1];
-                ((Control)txtY2).Text = array[2];
+                txtZ.Text = parts[0];
+                txtY1.Text = parts[1];
+                txtY2.Text = parts[2];
             }
         }
     }
@@ -67,11 +67,11 @@ public class frmEaveInfo : Form
         get
         {
             // Throws FormatException on non-numeric text; read only after Check has passed.
-            return Convert.ToSingle(((Control)txtZ).Text);
+            return Convert.ToSingle(txtZ.Text);
         }
         set
         {
-            ((Control)txtZ).Text = value.ToString();
+            txtZ.Text = value.ToString();
         }
     }
 
@@ -79,11 +79,11 @@ public class frmEaveInfo : Form
     {
         get
         {
-            return Convert.ToSingle(((Control)txtY1).Text);
+            return Convert.ToSingle(txtY1.Text);
         }
         set
         {
-            ((Control)txtY1).Text = value.ToString();
+            txtY1.Text = value.ToString();
         }
     }
 
@@ -92,11 +92,11 @@ public class frmEaveInfo : Form
         get
         {
             // y2 is never validated by Check, so this can throw even after OK.
-            return Convert.ToSingle(((Control)txtY2).Text);
+            return Convert.ToSingle(txtY2.Text);
         }
         set
         {
-            ((Control)txtY2).Text = value.ToString();
+            txtY2.Text = value.ToString();
         }
     }
 
@@ -111,7 +111,7 @@ public class frmEaveInfo : Form
     {
         try
         {
-            ((Control)this).Text = Application.ProductName + ":日除け寸法";
+            this.Text = Application.ProductName + ":日除け寸法";
             Draw();
         }
         catch (Exception ex)
@@ -136,18 +136,18 @@ public class frmEaveInfo : Form
             return;
         }
         m_Cancel = false;
-        ((Form)this).Close();
+        this.Close();
     }
 
     private void btnCancel_Click(object sender, EventArgs e)
     {
-        ((Form)this).Close();
+        this.Close();
     }
 
     private void AddHandler()
     {
-        ((Control)btnOk).Click += btnOk_Click;
-        ((Control)btnCancel).Click += btnCancel_Click;
+        btnOk.Click += btnOk_Click;
+        btnCancel.Click += btnCancel_Click;
     }
 
     /// <summary>
@@ -189,9 +189,9 @@ public class frmEaveInfo : Form
             polygonObject.IsFill = true;
             polygonObject.FillColor = Color.Navy;
             dp.Polygons.Add(polygonObject);
-            PointF pointF = new PointF(1900f, 250f);
-            PointF pointF2 = new PointF(1900f, 1550f);
-            LineObject lineObject = new LineObject(pointF, pointF2);
+            PointF start = new PointF(1900f, 250f);
+            PointF end = new PointF(1900f, 1550f);
+            LineObject lineObject = new LineObject(start, end);
             lineObject.Color = Color.Black;
             lineObject.Width = 1f;
             dp.Lines.Add(lineObject);
@@ -208,25 +208,25 @@ public class frmEaveInfo : Form
             dp.Polygons.Add(polygonObject);
             // Dimension spans: Z = 1800 − 800 = 1000, y1 = 1800 − 1400 = 400, y2 = 1400 − 300 =
             // 1100.
-            DimLayoutEnum val = DimLayoutEnum.Horizontal;
-            DimTextLocationEnum val2 = DimTextLocationEnum.Middle_Center;
+            DimLayoutEnum layout = DimLayoutEnum.Horizontal;
+            DimTextLocationEnum textLocation = DimTextLocationEnum.Middle_Center;
             float offset = 50f;
             float textSize = 150f;
-            pointF = new PointF(800f, 2000f);
-            pointF2 = new PointF(1800f, 2000f);
+            start = new PointF(800f, 2000f);
+            end = new PointF(1800f, 2000f);
             string text = "Z";
-            DimensionObject dimensionObject = new DimensionObject(pointF, pointF2, text, val, val2, offset, textSize);
+            DimensionObject dimensionObject = new DimensionObject(start, end, text, layout, textLocation, offset, textSize);
             dp.Dimensions.Add(dimensionObject);
-            val = DimLayoutEnum.Vertical;
-            pointF = new PointF(800f, 1400f);
-            pointF2 = new PointF(800f, 1800f);
+            layout = DimLayoutEnum.Vertical;
+            start = new PointF(800f, 1400f);
+            end = new PointF(800f, 1800f);
             text = "y1";
-            dimensionObject = new DimensionObject(pointF, pointF2, text, val, val2, offset, textSize);
+            dimensionObject = new DimensionObject(start, end, text, layout, textLocation, offset, textSize);
             dp.Dimensions.Add(dimensionObject);
-            pointF = new PointF(800f, 300f);
-            pointF2 = new PointF(800f, 1400f);
+            start = new PointF(800f, 300f);
+            end = new PointF(800f, 1400f);
             text = "y2";
-            dimensionObject = new DimensionObject(pointF, pointF2, text, val, val2, offset, textSize);
+            dimensionObject = new DimensionObject(start, end, text, layout, textLocation, offset, textSize);
             dp.Dimensions.Add(dimensionObject);
         }
         catch (Exception ex)
@@ -238,37 +238,37 @@ public class frmEaveInfo : Form
 
     private bool Check()
     {
-        bool flag = true;
-        Esc.ClearErrIcon(err, (Control)this);
+        bool isValid = true;
+        Esc.ClearErrIcon(err, this);
         // Every field is checked, rather than stopping at the first bad one, so all errors show
         // together. Z must be greater than 0, while y1 may be 0.
-        if (Information.IsNumeric(((Control)txtZ).Text))
+        if (Information.IsNumeric(txtZ.Text))
         {
-            if (Convert.ToSingle(((Control)txtZ).Text) <= 0f)
+            if (Convert.ToSingle(txtZ.Text) <= 0f)
             {
-                flag = false;
-                err.SetError((Control)(object)txtZ, "0より大きい数値を入力して下さい。");
+                isValid = false;
+                err.SetError(txtZ, "0より大きい数値を入力して下さい。");
             }
         }
         else
         {
-            flag = false;
-            err.SetError((Control)(object)txtZ, "0より大きい数値を入力して下さい。");
+            isValid = false;
+            err.SetError(txtZ, "0より大きい数値を入力して下さい。");
         }
-        if (Information.IsNumeric(((Control)txtY1).Text))
+        if (Information.IsNumeric(txtY1.Text))
         {
-            if (Convert.ToSingle(((Control)txtY1).Text) < 0f)
+            if (Convert.ToSingle(txtY1.Text) < 0f)
             {
-                flag = false;
-                err.SetError((Control)(object)txtY1, "0以上の数値を入力して下さい。");
+                isValid = false;
+                err.SetError(txtY1, "0以上の数値を入力して下さい。");
             }
         }
         else
         {
-            flag = false;
-            err.SetError((Control)(object)txtY1, "0以上の数値を入力して下さい。");
+            isValid = false;
+            err.SetError(txtY1, "0以上の数値を入力して下さい。");
         }
-        return flag;
+        return isValid;
     }
 
     protected override void Dispose(bool disposing)
