@@ -2975,7 +2975,7 @@ namespace Escape
                                 float roh = fixture.Roh;
                                 // Row and Roh are in millimetres. Dividing by 1,000,000 gives m².
                                 // For example, 1690 × 1370 → 2.3153 m².
-                                float fixtureArea = (float)row * roh / 1000000;
+                                float fixtureArea = row * roh / 1000000;
 
                                 float[] etaFixture = CalcWallFixture(dp, wall, open);
 
@@ -3402,7 +3402,7 @@ namespace Escape
                     float ui = fixture.Ui;
                     float row = fixture.Row;
                     float roh = fixture.Roh;
-                    float openArea = (float)(row * roh / 1000000);
+                    float openArea = row * roh / 1000000;
 
                     // cooling
                     upUi = ui * openArea;

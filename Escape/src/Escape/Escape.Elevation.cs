@@ -840,7 +840,7 @@ namespace Escape
                                         PointF pt = poly.Points[k];
                                         // Comparing with 0 catches the enum's first member as well
                                         // as South, and both use plan Y for the height run.
-                                        if (m_Direction == 0 || m_Direction == DirectionEnum.South)
+                                        if (m_Direction == DirectionEnum.North || m_Direction == DirectionEnum.South)
                                         {
                                             // Exact float equality: a vertex only counts as on the
                                             // eave edge when it matches cy exactly. Otherwise it

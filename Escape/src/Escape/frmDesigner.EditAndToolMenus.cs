@@ -470,7 +470,7 @@ namespace Escape
 		{
 			// Both zoom factors are reciprocals (1/1.2 ≈ 0.833). Scroll and m_ZoomRatio are reset
 			// to match the full view.
-			dp.Zoom(Point.Empty, 0F, 1.2F, 0.833F);
+			dp.Zoom(Point.Empty, 0F, m_ZoomUnit, 0.833F);
 			dp.X = 0F;
 			dp.Y = 0F;
 			m_ZoomRatio = 1.0F;

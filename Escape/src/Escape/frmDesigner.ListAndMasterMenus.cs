@@ -29,7 +29,7 @@ namespace Escape
                 }
 
                 // 画面が大きくなるので図面を少し縮小する
-                dp.Zoom(System.Drawing.Point.Empty, 0f, (float)1.2, (float)0.833);
+                dp.Zoom(System.Drawing.Point.Empty, 0f, m_ZoomUnit, 0.833f);
 
                 int tabIndex = tab.SelectedIndex;
                 // The adjust dialog is modeless and owned by this form, so it stays above the
@@ -587,7 +587,7 @@ namespace Escape
                     return;
 
                 // 画面が大きくなるので図面を少し縮小する
-                dp.Zoom(System.Drawing.Point.Empty, 0f, (float)1.2, (float)0.833);
+                dp.Zoom(System.Drawing.Point.Empty, 0f, m_ZoomUnit, 0.833f);
 
                 // 表示位置を画面左下にする。
                 dp.X = 0;
@@ -619,7 +619,7 @@ namespace Escape
                         // the bottom margin is scaled by c and subtracted from the new panel
                         // height. Example: height 600, margin 20, initial height 500, initial Y
                         // 400, c 1.2 gives 600-20-1.2*(500-20-400) = 484.
-                        float y = (float)dp.Height - dp.BottomMargin - c * ((float)(m_Esc.PlanInitialDpSize[tabIndex].Height) - dp.BottomMargin - m_Esc.PlanInitialOriginPx[tabIndex].Y);
+                        float y = (float)dp.Height - dp.BottomMargin - c * (m_Esc.PlanInitialDpSize[tabIndex].Height - dp.BottomMargin - m_Esc.PlanInitialOriginPx[tabIndex].Y);
                         Point pt = new Point((int)x, (int)y);
                         dp.ImageOrigin = dp.ConvertToWcs(pt);
 
@@ -865,7 +865,7 @@ namespace Escape
                             dp.BaseLines.Copy(e.Index, x, y, frmDistance.BaseLineName);
 
                             // 副線設定処理　コピーした副線
-                            LineObject blw1 = (LineObject)(dp.BaseLines[(dp.BaseLines.Count - 1)]);
+                            LineObject blw1 = dp.BaseLines[(dp.BaseLines.Count - 1)];
                             if (m_Mode == SelectedModeEnum.SubLine)
                             {
                                 //コピーした副線

@@ -442,7 +442,7 @@ namespace Escape
             if (f < 0.1) f = 0.1F;
             else if (f > 20) f = 20.0F;
 
-            dp.Zoom(pt, f, 1.2F, 0.833F);
+            dp.Zoom(pt, f, m_ZoomUnit, 0.833F);
             // Store the ratio only after dp.Zoom, so the next wheel event starts from the ratio
             // that was actually applied.
             m_ZoomRatio = f;

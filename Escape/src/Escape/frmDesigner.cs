@@ -350,7 +350,7 @@ namespace Escape
             Point pt = Point.Empty;
             // Any resize resets the view to the same initial state as the Home key. Zoom and pan
             // are dropped, and m_ZoomRatio is set back to 1 to match.
-            dp.Zoom(pt, 0.0f, 1.2f, 0.833f);
+            dp.Zoom(pt, 0.0f, m_ZoomUnit, 0.833f);
             dp.X = 0.0f;
             dp.Y = 0.0f;
             m_ZoomRatio = 1.0f;
@@ -425,7 +425,7 @@ namespace Escape
             if (key == Keys.Home)
             {
                 //ｷｰﾎｰﾑ
-                dp.Zoom(pt, 0.0f, 1.2f, 0.833f);
+                dp.Zoom(pt, 0.0f, m_ZoomUnit, 0.833f);
                 dp.X = 0.0f;
                 dp.Y = 0.0f;
                 m_ZoomRatio = 1.0f;
@@ -441,7 +441,7 @@ namespace Escape
                 // Upper zoom limit; the value passed to dp.Zoom and the stored ratio never exceed
                 // 20.
                 if (ratio > 20.0f) ratio = 20.0f;
-                dp.Zoom(pt, ratio, 1.2f, 0.833f);
+                dp.Zoom(pt, ratio, m_ZoomUnit, 0.833f);
                 m_ZoomRatio = ratio;
             }
             else if (key == Keys.PageDown)
@@ -454,7 +454,7 @@ namespace Escape
                 // Lower zoom limit; without it, repeated PageDown would shrink the ratio toward
                 // zero.
                 if (ratio < 0.1f) ratio = 0.1f;
-                dp.Zoom(pt, ratio, 1.2f, 0.833f);
+                dp.Zoom(pt, ratio, m_ZoomUnit, 0.833f);
                 m_ZoomRatio = ratio;
             }
             else if (key == Keys.Left)

@@ -153,7 +153,7 @@ namespace Escape
                 m_Source = value;
                 // All edits go to a clone. The source object is changed only by CopyData in
                 // btnUpdate_Click, so closing without an update leaves it untouched.
-                m_Object = value.Clone() as SYRALIO.PolygonObject;
+                m_Object = value.Clone();
 
                 //Set Default
                 cboType.SelectedIndex = -1;

@@ -538,7 +538,7 @@ namespace Escape
             }
             finally
             {
-                if (frm != null) ((System.IDisposable)frm).Dispose();
+                if (frm != null) frm.Dispose();
             }
         }
 
@@ -653,7 +653,7 @@ namespace Escape
             }
             finally
             {
-                if (frm != null) ((System.IDisposable)frm).Dispose();
+                if (frm != null) frm.Dispose();
             }
         }
 
@@ -741,7 +741,7 @@ namespace Escape
             }
             finally
             {
-                if (frm != null) ((System.IDisposable)frm).Dispose();
+                if (frm != null) frm.Dispose();
             }
         }
 
@@ -867,7 +867,7 @@ namespace Escape
             }
             finally
             {
-                if (frm != null) ((System.IDisposable)frm).Dispose();
+                if (frm != null) frm.Dispose();
             }
         }        
 
@@ -903,7 +903,7 @@ namespace Escape
             }
             finally
             {
-                if (frm != null) ((System.IDisposable)frm).Dispose();
+                if (frm != null) frm.Dispose();
             }
         }
 

@@ -156,7 +156,7 @@ namespace Escape
 				m_Source = value;
 				// Edits go to this clone. The caller's wall stays unchanged until btnUpdate_Click
 				// copies the result back into m_Source.
-				m_Object = (LineObject)value.Clone();
+				m_Object = value.Clone();
 				// The layer name is "Wall" followed by a 1-based floor number; the per-floor
 				// arrays below are indexed with m_Floor - 1.
 				m_Floor = Convert.ToInt32(m_Object.Layer.Replace("Wall", ""));
@@ -1749,13 +1749,13 @@ namespace Escape
 							// used. Lines at 1000, 2820 and 4640 give 0, 1820 and 3640, with 1820
 							// dimensions between neighbours. Abs keeps the distances positive when
 							// the sort is descending.
-							sp = new PointF((float)Math.Abs(each.Sy - orgLine.Sy),-600.0f);
-							ep = new PointF((float)Math.Abs(each.Sy - orgLine.Sy),4000.0f);
+							sp = new PointF(Math.Abs(each.Sy - orgLine.Sy),-600.0f);
+							ep = new PointF(Math.Abs(each.Sy - orgLine.Sy),4000.0f);
 						}
 						else
 						{
-							sp = new PointF((float)Math.Abs(each.Sx - orgLine.Sx),-600.0f);
-							ep = new PointF((float)Math.Abs(each.Sx - orgLine.Sx),4000.0f);
+							sp = new PointF(Math.Abs(each.Sx - orgLine.Sx),-600.0f);
+							ep = new PointF(Math.Abs(each.Sx - orgLine.Sx),4000.0f);
 						}
 						LineObject baseLine = new LineObject(sp,ep);
 						baseLine.Name = each.Name;
