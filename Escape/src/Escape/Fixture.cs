@@ -1,5 +1,4 @@
 #nullable disable
-using Microsoft.VisualBasic;
 
 namespace Escape;
 
@@ -234,7 +233,7 @@ public class Fixture
             {
                 // Everything after the hyphen must be numeric as a whole. "AB-12-3" yields nothing
                 // because "12-3" is not a number.
-                if (Information.IsNumeric(m_Name.Substring(i + 1)) && int.TryParse(m_Name.Substring(i + 1), out int number))
+                if (int.TryParse(m_Name.Substring(i + 1), out int number))
                 {
                     // "000" pads to at least three digits without cutting longer ones, so "AB-7"
                     // gives "007" and "AB-1234" gives "1234".
