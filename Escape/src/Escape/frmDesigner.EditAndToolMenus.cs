@@ -245,8 +245,7 @@ namespace Escape
 					dp.Refresh();
 					// A new edit made after an undo drops the redo stack. A new edit made after a
 					// redo also drops the redo stack, keeping the undo history.
-					if (m_Urm.AfterUndo) m_Urm.ClearRedoStack();
-					else if (m_Urm.AfterRedo) m_Urm.ClearRedoStack();
+					if (m_Urm.AfterUndo || m_Urm.AfterRedo) m_Urm.ClearRedoStack();
 				}
 			}
 			catch (Exception ex)

@@ -520,8 +520,7 @@ namespace Escape
 					dp.YGrid=sYNames.Length+1;
 					DrawBaseLine(dXPitch,sXNames,dYPitch,sYNames);
 					// A new edit after Undo or Redo makes the redo history stale, so it is cleared.
-					if(m_Urm.AfterUndo) m_Urm.ClearRedoStack();//UNDOの後はREDOｽﾀｯｸをｸﾘｱｰ
-					else if(m_Urm.AfterRedo) m_Urm.ClearRedoStack();//REDOの後もREDOｽﾀｯｸをｸﾘｱｰ
+					if(m_Urm.AfterUndo || m_Urm.AfterRedo) m_Urm.ClearRedoStack();//UNDO・REDOの後はREDOｽﾀｯｸをｸﾘｱｰ
 				}
 			}
 			catch(Exception ex)

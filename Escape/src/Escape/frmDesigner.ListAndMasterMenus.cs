@@ -89,9 +89,7 @@ namespace Escape
                     dp.Refresh();
 
                     // スタック数を制御する
-                    if (m_Urm.AfterUndo)
-                        m_Urm.ClearRedoStack();
-                    else if (m_Urm.AfterRedo)
+                    if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                         m_Urm.ClearRedoStack();
                 }
 
@@ -769,9 +767,7 @@ namespace Escape
                                 dp.BaseLines[e.Index] = frm.BaseLine;
 
                                 // スタック数を制御する
-                                if (m_Urm.AfterUndo)
-                                    m_Urm.ClearRedoStack();
-                                else if (m_Urm.AfterRedo)
+                                if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                     m_Urm.ClearRedoStack();
                             }
                         }
@@ -814,9 +810,7 @@ namespace Escape
                             m_PrevY = y;
 
                             // スタック数を制御する
-                            if (m_Urm.AfterUndo)
-                                m_Urm.ClearRedoStack();
-                            else if (m_Urm.AfterRedo)
+                            if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                 m_Urm.ClearRedoStack();
                         }
                         else
@@ -877,9 +871,7 @@ namespace Escape
                             m_PrevY = y;
 
                             // スタック数を制御する
-                            if (m_Urm.AfterUndo)
-                                m_Urm.ClearRedoStack();
-                            else if (m_Urm.AfterRedo)
+                            if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                 m_Urm.ClearRedoStack();
                         }
                         else
@@ -897,9 +889,7 @@ namespace Escape
                             dp.BaseLines.Remove(e.Index);
 
                             // スタック数を制御する
-                            if (m_Urm.AfterUndo)
-                                m_Urm.ClearRedoStack();
-                            else if (m_Urm.AfterRedo)
+                            if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                 m_Urm.ClearRedoStack();
                         }
 

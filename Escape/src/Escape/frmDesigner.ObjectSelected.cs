@@ -48,9 +48,7 @@ namespace Escape
                             dp.MoveSelectedObjects(dx, dy);
                             // After an undo, a new edit makes the redo stack stale, so the redo
                             // stack is cleared here.
-                            if (m_Urm.AfterUndo)
-                                m_Urm.ClearRedoStack();
-                            else if (m_Urm.AfterRedo)
+                            if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                 m_Urm.ClearRedoStack();
                         }
                         else
@@ -78,9 +76,7 @@ namespace Escape
                                 UndoRedo u = new UndoRedo(dp.Name, "FileName");
                                 m_Urm.PushUndo(u, dp);
                                 dp.CopySelectedObjects(dx, dy);
-                                if (m_Urm.AfterUndo)
-                                    m_Urm.ClearRedoStack();
-                                else if (m_Urm.AfterRedo)
+                                if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                     m_Urm.ClearRedoStack();
                             }
                         }
@@ -114,9 +110,7 @@ namespace Escape
                                 {
                                     FloorCopy(ia[i]);
                                 }
-                                if (m_Urm.AfterUndo)
-                                    m_Urm.ClearRedoStack();
-                                else if (m_Urm.AfterRedo)
+                                if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                     m_Urm.ClearRedoStack();
 
                             }
@@ -132,9 +126,7 @@ namespace Escape
                             UndoRedo u = new UndoRedo(dp.Name, "FileName");
                             m_Urm.PushUndo(u, dp);
                             dp.RemoveSelectedObject();
-                            if (m_Urm.AfterUndo)
-                                m_Urm.ClearRedoStack();
-                            else if (m_Urm.AfterRedo)
+                            if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                 m_Urm.ClearRedoStack();
                         }
                         break;
@@ -153,9 +145,7 @@ namespace Escape
                             // back.
                             dp.RemoveSelectedObject();
                             dp.Stretch(dx, dy, false);
-                            if (m_Urm.AfterUndo)
-                                m_Urm.ClearRedoStack();
-                            else if (m_Urm.AfterRedo)
+                            if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                 m_Urm.ClearRedoStack();
                         }
                         else

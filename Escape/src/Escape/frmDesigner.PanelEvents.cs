@@ -111,9 +111,7 @@ namespace Escape
 
                                 // A new edit after an undo or a redo drops the redo history, so the
                                 // stacks never replay a branch that no longer matches the drawing.
-                                if (m_Urm.AfterUndo)
-                                    m_Urm.ClearRedoStack();
-                                else if (m_Urm.AfterRedo)
+                                if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                     m_Urm.ClearRedoStack();
 
                             }
@@ -189,9 +187,7 @@ namespace Escape
 
                                 dp.BaseLines.Add(lo);
 
-                                if (m_Urm.AfterUndo)
-                                    m_Urm.ClearRedoStack();
-                                else if (m_Urm.AfterRedo)
+                                if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                     m_Urm.ClearRedoStack();
                             }
                         }
@@ -354,9 +350,7 @@ namespace Escape
                         dp.Lines.Remove(lo);
                         dp.ClearSelectedObject();
 
-                        if (m_Urm.AfterUndo)
-                            m_Urm.ClearRedoStack();
-                        else if (m_Urm.AfterRedo)
+                        if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                             m_Urm.ClearRedoStack();
 
                         break;
@@ -533,9 +527,7 @@ namespace Escape
 
                         dp.Polygons.Add(po1);
 
-                        if (m_Urm.AfterUndo)
-                            m_Urm.ClearRedoStack();
-                        else if (m_Urm.AfterRedo)
+                        if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                             m_Urm.ClearRedoStack();
                     }
                 }
@@ -715,9 +707,7 @@ namespace Escape
                         // Text tied to the polygon is erased along with it.
                         ErasePolygonString(po);
 
-                        if (m_Urm.AfterUndo)
-                            m_Urm.ClearRedoStack();
-                        else if (m_Urm.AfterRedo)
+                        if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                             m_Urm.ClearRedoStack();
 
                         dp.ClearSelectedObject();
@@ -776,9 +766,7 @@ namespace Escape
                             dp.Strings[e.Index].Font = f.DrawingFont;
                             dp.Strings[e.Index].Angle = f.DrawingAngle;
 
-                            if (m_Urm.AfterUndo)
-                                m_Urm.ClearRedoStack();
-                            else if (m_Urm.AfterRedo)
+                            if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                                 m_Urm.ClearRedoStack();
                         }
                         else
@@ -804,9 +792,7 @@ namespace Escape
 
                         dp.Strings.Remove(so);
 
-                        if (m_Urm.AfterUndo)
-                            m_Urm.ClearRedoStack();
-                        else if (m_Urm.AfterRedo)
+                        if (m_Urm.AfterUndo || m_Urm.AfterRedo)
                             m_Urm.ClearRedoStack();
 
                         break;

@@ -528,9 +528,7 @@ namespace Escape
                 {
                     m_FormDesigner.DrawFloorInfo(m_Source);
                     // 元に戻す、やり直しの後なら、古いｽﾀｯｸは正しくないのでｸﾘｱ
-                    if (m_FormDesigner.Urm.AfterUndo)
-                        m_FormDesigner.Urm.ClearRedoStack();
-                    else if (m_FormDesigner.Urm.AfterRedo)
+                    if (m_FormDesigner.Urm.AfterUndo || m_FormDesigner.Urm.AfterRedo)
                         m_FormDesigner.Urm.ClearRedoStack();
                 }
 

@@ -508,9 +508,7 @@ namespace Escape
 					m_FormDesigner.DrawFloorInfo( m_Source );
 
 					// After a new edit that follows an undo, the redo history is dropped.
-					if( m_FormDesigner.Urm.AfterUndo )
-						m_FormDesigner.Urm.ClearRedoStack();
-					else if( m_FormDesigner.Urm.AfterRedo )
+					if( m_FormDesigner.Urm.AfterUndo || m_FormDesigner.Urm.AfterRedo )
 						m_FormDesigner.Urm.ClearRedoStack();
 				}
 

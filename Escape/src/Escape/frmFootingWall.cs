@@ -463,11 +463,7 @@ namespace Escape
                 if (m_FormDesigner != null)
                 {
                     // UndoorRedo後の処理
-                    if (m_FormDesigner.Urm.AfterUndo == true)
-                    {
-                        m_FormDesigner.Urm.ClearRedoStack();
-                    }
-                    else if (m_FormDesigner.Urm.AfterRedo == true)
+                    if (m_FormDesigner.Urm.AfterUndo || m_FormDesigner.Urm.AfterRedo)
                     {
                         m_FormDesigner.Urm.ClearRedoStack();
                     }

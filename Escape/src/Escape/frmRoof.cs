@@ -543,9 +543,7 @@ namespace Escape
                     m_FormDesigner.DrawRoofInfo(m_Source);
                     // A new edit after an undo or a redo discards the redo stack, and the undo
                     // stack is kept.
-                    if (m_FormDesigner.Urm.AfterUndo == true)
-                        m_FormDesigner.Urm.ClearRedoStack();
-                    else if (m_FormDesigner.Urm.AfterRedo == true)
+                    if (m_FormDesigner.Urm.AfterUndo || m_FormDesigner.Urm.AfterRedo)
                         m_FormDesigner.Urm.ClearRedoStack();
                 }
                 // When the Cancel button is hidden, the form stays open after an update so further

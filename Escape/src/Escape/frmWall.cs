@@ -1002,9 +1002,7 @@ namespace Escape
 				//---------------------------------------
 				if(m_FormDesigner != null)
 				{
-					if(m_FormDesigner.Urm.AfterUndo)
-						m_FormDesigner.Urm.ClearRedoStack();
-					else if(m_FormDesigner.Urm.AfterRedo)
+					if(m_FormDesigner.Urm.AfterUndo || m_FormDesigner.Urm.AfterRedo)
 						m_FormDesigner.Urm.ClearRedoStack();
 				}
 
