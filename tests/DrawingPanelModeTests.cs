@@ -152,6 +152,26 @@ namespace Tests
             });
         }
 
+        // 切断 (LTrim): 2 本目のクリックで両線をクリックした側を残して交点で切る。交点のない平行線は動かない
+        [Fact]
+        public void LTrim_CutsBothLinesAtTheirCrossing_AndLeavesParallelLinesAsTheyWere()
+        {
+            MousePanel.Run(dp =>
+            {
+                dp.Lines.Add(W("1,1"), W("5,1"));
+                dp.Lines.Add(W("3,0"), W("3,4"));
+                dp.Lines.Add(W("7,0"), W("7,4"));
+                dp.Mode = ModeEnum.LTrim;
+                dp.Click("2,1");
+                dp.Click("3,3");
+                dp.Click("3,2");
+                dp.Click("7,2");
+
+                Assert.Equal("FinishTrimming", dp.Names);
+                Assert.Equal("1,1 3,1 3,1 3,4 7,0 7,4", MousePanel.Pitch(dp.Lines.SelectMany(l => new[] { l.Start, l.End }).ToArray()));
+            });
+        }
+
         // 計測 (メニューが設定する DistanceFromPtoP, DistanceFromLtoL, Angle, Area は、dp_FinishMeasuring が
         // switch する Between2Points, Between2Lines, AngleBetween2Lines, Area と同じ値): 最後のクリックで結果が届く
         [Theory]

@@ -311,8 +311,9 @@ namespace SYRALIO {
 								if (line1.IsHorizontal) pf2.Y=line1.Sy;
 								else if (line1.IsVertical) pf2.X=line1.Sx;
 								// NaN marks lines without a crossing, for example parallel ones.
+								// Y is checked too, as a vertical line0 has already put its X back.
 								// The buffers are still cleared, so the action restarts.
-								if (!pf2.X.Equals(Single.NaN)){
+								if (!pf2.X.Equals(Single.NaN) && !pf2.Y.Equals(Single.NaN)){
 									// When the crossing lies on line0, the side nearer the click
 									// is kept. If the click is nearer the Start..pf2 part, End
 									// moves to the crossing, otherwise Start does.
