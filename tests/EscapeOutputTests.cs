@@ -73,6 +73,7 @@ namespace Tests
         {
             DataTable lines = null, texts = null, circles = null;
             string file = Path.Combine(TestEnvironment.Home, "plan-" + Guid.NewGuid().ToString("N") + ".dxf");
+            string shimasen = Path.ChangeExtension(file, ".shimasen.dxf");
             EscapeDesigner.Run((frm, dp) =>
             {
                 Esc esc = SmallPlan(frm, dp);
@@ -85,6 +86,8 @@ namespace Tests
                     circles = dwg.CircleTable.Copy();
                     // DXF 出力 (tbtDxf) と同じく、用紙の図面をﾃﾝﾌﾟﾚｰﾄから書く
                     dwg.WriteDxf(Path.Combine(Bin, "Template", "Template.dxf"), file);
+                    dwg.Cad = CadEnum.Shimasen;
+                    dwg.WriteDxf(Path.Combine(Bin, "Template", "Template.dxf"), shimasen);
                 }
             }, f =>
             {
@@ -124,10 +127,16 @@ namespace Tests
                         new[] { 10, 20, 11, 21 }.Select(c => float.Parse(dxf[k][c], System.Globalization.CultureInfo.InvariantCulture)).ToArray());
                 }
                 Assert.Contains(Entities(file), e => e.Key == "TEXT" && e.Value.Contains(new KeyValuePair<int, string>(1, "1階床伏図")));
+
+                // しまセン向けの文字の幅係数は、文字の高さによらず 1/1.28
+                var scales = Entities(shimasen).Where(e => e.Key == "TEXT").Select(e => float.Parse(e.Value.Single(p => p.Key == 41).Value, System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+                Assert.NotEmpty(scales);
+                Assert.All(scales, x => Assert.Equal(1f / 1.28f, x, 3));
             }
             finally
             {
                 File.Delete(file);
+                File.Delete(shimasen);
             }
         }
 

@@ -1952,13 +1952,12 @@ namespace SYRALIO
                     if (Cad == CadEnum.Jw_cad) height = height / 1.2f;
                     else if (Cad == CadEnum.Shimasen) height = height / 1.28f;
                     // Horizontal text scale is 1.0 unless the target is AutoCad (0.8333333) or
-                    // Shimasen, where it is taken from the already divided height. For Shimasen
-                    // with a stored height of 2.56, the written height is 2.0 and scaleX is 2.0 /
-                    // 1.28 = 1.5625.
+                    // Shimasen (1 / 1.28 = 0.78125). It is a ratio to the height, so it stays the
+                    // same whatever the height.
                     float scaleX = 1.0f;
                     if (Cad == CadEnum.AutoCad)
                         scaleX = 0.8333333f;
-                    else if (Cad == CadEnum.Shimasen) scaleX = height / 1.28f;
+                    else if (Cad == CadEnum.Shimasen) scaleX = 1f / 1.28f;
 
                     float x = Convert.ToSingle(dr["F_X"]);
                     float y = Convert.ToSingle(dr["F_Y"]);
